@@ -115,9 +115,20 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public List<Legend> Legends = new List<Legend>();
         public List<Series> Series = new List<Series>();
 
+        private Timer repaint = new Timer { Interval = 500 };
+
         public Chart()
         {
             DoubleBuffered = true;
+            // The series do not tell the chart of new points; it repaints twice a second.
+            repaint.Tick += delegate { Invalidate(); };
+            repaint.Start();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) repaint.Dispose();
+            base.Dispose(disposing);
         }
 
         public void BeginInit() { }
