@@ -7,7 +7,7 @@
 set -euo pipefail
 STUBS=$(cd "$(dirname "$0")" && pwd)
 export UI01_PORT=${UI01_PORT:-/tmp/ui01-port}
-SHIM=${TMPDIR:-/tmp}/ui01-ptyshim.so
+SHIM=$(mktemp --suffix=.so)
 gcc -shared -fPIC -o "$SHIM" "$STUBS/ptyshim.c" -ldl
 rm -f "$UI01_PORT" "$UI01_PORT-meter"
 socat pty,raw,echo=0,link="$UI01_PORT-meter" pty,raw,echo=0,link="$UI01_PORT" &
@@ -15,5 +15,5 @@ SOCAT=$!
 for i in $(seq 50); do [ -e "$UI01_PORT" ] && [ -e "$UI01_PORT-meter" ] && break; sleep 0.1; done
 python3 "$STUBS/meter.py" "$UI01_PORT-meter" "$STUBS/meter-seed.txt" 1 &
 METER=$!
-trap 'kill $METER $SOCAT 2>/dev/null || true' EXIT
+trap 'kill $METER $SOCAT 2>/dev/null || true; rm -f "$SHIM"' EXIT
 LD_PRELOAD="$SHIM" MONO_IOMAP=all "$@"
