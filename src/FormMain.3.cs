@@ -49,7 +49,6 @@ namespace UI01
                 }
 
                 #region Output Unit/Quantity List for ModBus v1.0.3
-                output_quantity_init();                 //Output Unit/Quantity List for Old v1.0.2
 
                 ////set unit items for sw_ver 1.0.2
                 comboBoxOutGroup1.Items.Clear();
@@ -135,6 +134,8 @@ namespace UI01
                         numericUpDownAnalogUpper2.DecimalPlaces = 1;
                     }
                 }
+                // The unit lists follow the capabilities that the unlock has just read.
+                output_quantity_init();                 //Output Unit/Quantity List for Old v1.0.2
 
                 //0x0030  2 unsigned char * 16     (16 ASCII Char)  R/W  0x2020
                 //          Station ID (ascii code, big endian)

@@ -739,7 +739,6 @@ namespace UI01
             objFormInterface.ShowDialog(this);
             if (Modbus_Poll.modbus.IsOpen())
             {
-                output_quantity_init();
                 comboBoxOutGroup1.Items.Clear();
                 comboBoxOutGroup2.Items.Clear();
                 foreach (string quantity in output_groups)
@@ -778,6 +777,8 @@ namespace UI01
                         numericUpDownAnalogUpper2.DecimalPlaces = 1;
                     }
                 }
+                // The unit lists follow the capabilities that the unlock has just read.
+                output_quantity_init();
 
                 ushort[] string_old_address_Reg = new ushort[8];
                 // Eight registers from 48 hold an ASCII string with the low byte first. csValueLen

@@ -18,6 +18,7 @@ namespace UI01.Tests
     public sealed class Ui : IDisposable
     {
         static Form host;
+        static Thread uiThread;
         public FormMain Form;
         public static readonly string Port = Environment.GetEnvironmentVariable("UI01_PORT") ?? "/tmp/ui01-port";
         public static readonly BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
@@ -29,7 +30,9 @@ namespace UI01.Tests
             ManualResetEvent ready = new ManualResetEvent(false);
             Thread t = new Thread(() =>
             {
+                uiThread = Thread.CurrentThread;
                 host = new Form { ShowInTaskbar = false };
+                IntPtr handle = host.Handle;
                 host.Load += delegate { host.Hide(); ready.Set(); };
                 Application.Run(host);
             });
@@ -53,8 +56,18 @@ namespace UI01.Tests
             });
         }
 
-        public void Do(Action a) { host.Invoke(a); }
-        public T Do<T>(Func<T> f) { return (T)host.Invoke(f); }
+        /// <summary>Runs on the UI thread and waits; a call that a modal dialog holds up fails
+        /// the test instead of hanging it.</summary>
+        public T Do<T>(Func<T> f)
+        {
+            if (Thread.CurrentThread == uiThread) return f();
+            IAsyncResult r = host.BeginInvoke(f);
+            if (!r.AsyncWaitHandle.WaitOne(20000))
+                throw new TimeoutException("the UI thread is held up; open: " + string.Join(", ",
+                    Application.OpenForms.Cast<Form>().Select(o => o.GetType().Name + " " + o.Text)));
+            return (T)host.EndInvoke(r);
+        }
+        public void Do(Action a) { Do(() => { a(); return 0; }); }
         /// <summary>Starts an action that may open a modal dialog, without waiting for it.</summary>
         public void Post(Action a) { host.BeginInvoke(a); }
 
@@ -98,11 +111,31 @@ namespace UI01.Tests
             return found;
         }
 
-        /// <summary>Closes the next dialog or message box with the given result; returns its text.</summary>
+        /// <summary>Closes the next dialog or message box with the given result; returns its
+        /// caption and message.</summary>
         public string Answer(DialogResult result = DialogResult.OK)
         {
             Form d = Dialog();
-            return Do(() => { string s = d.Text + ": " + string.Join(" ", d.Controls.Cast<Control>().Select(c => c.Text)); d.DialogResult = result; return s; });
+            return Do(() =>
+            {
+                FieldInfo text = d.GetType().GetField("msgbox_text", Any);
+                string s = d.Text + ": " + (text != null ? text.GetValue(d) : string.Join(" ", d.Controls.Cast<Control>().Select(c => c.Text)));
+                d.DialogResult = result;
+                return s;
+            });
+        }
+
+        /// <summary>Types a path into the open file dialog and confirms it.</summary>
+        public void ChooseFile(string path)
+        {
+            Form d = Dialog();
+            Do(() =>
+            {
+                Func<Control, System.Collections.Generic.IEnumerable<Control>> all = null;
+                all = c => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(all(k)));
+                all(d).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                all(d).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save" || b.Text.Replace("&", "") == "Open").PerformClick();
+            });
         }
 
         /// <summary>Sets a dialog's control and clicks its button.</summary>
@@ -143,14 +176,21 @@ namespace UI01.Tests
             return r;
         }
 
+        /// <summary>Closes every window the test left open, dialogs first, and the port.</summary>
         public void Dispose()
         {
-            Do(() =>
+            for (int i = 0; i < 20; i++)
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != host).ToList())
-                    f.Close();
-                Modbus_Poll.modbus.Close();
-            });
+                IAsyncResult r = host.BeginInvoke((Action)(() =>
+                {
+                    Form f = Application.OpenForms.Cast<Form>().LastOrDefault(o => o != host);
+                    if (f != null && f.Modal) f.DialogResult = DialogResult.Cancel;
+                    else if (f != null) f.Close();
+                }));
+                r.AsyncWaitHandle.WaitOne(5000);
+                if (Do(() => Application.OpenForms.Cast<Form>().All(o => o == host))) break;
+            }
+            Do(() => Modbus_Poll.modbus.Close());
         }
 
         public static string TempFile(string name)
