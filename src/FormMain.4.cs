@@ -1173,7 +1173,7 @@ namespace UI01
             // The whole part goes in a and hundredths in b, and both carry the sign of value.
             // Example: 12.34 gives a = 12 and b = 34. Digits after the second place are dropped. A
             // whole part outside the short range does not fit in a.
-            b = (sbyte)((truncatevalue - a) * 100);
+            b = (sbyte)((value - a) * 100);
         }
 
         private void decimal_span_to_int_ex(decimal value, ref ushort hi, ref short lo)
@@ -1193,7 +1193,7 @@ namespace UI01
             Int32 truncatevalue_int = (Int32)Math.Truncate(truncatevalue);
             hi = (ushort)((truncatevalue_int >> 16) & 0xFFFF);
             a = (short)(truncatevalue_int & 0xFFFF);
-            b = (sbyte)((truncatevalue - truncatevalue_int) * 100);
+            b = (sbyte)((value - truncatevalue_int) * 100);
         }
 
         private void decimal_int_to_span(ref double value, short a, sbyte b)
