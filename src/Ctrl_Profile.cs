@@ -197,7 +197,7 @@ namespace UI01
 
         public bool fts_factory_command(int code, float value)
         {
-            return command(code, true, mb.SplitWords(BitConverter.ToUInt32(BitConverter.GetBytes(value), 0)));
+            return command(code, true, mb.SplitFloat(value));
         }
 
         public bool fts_factory_command_noResponse(int code, int value)
@@ -261,14 +261,14 @@ namespace UI01
             id = r[0];
             baud = r[1];
             frame = r[2];
-            pressure = BitConverter.ToSingle(BitConverter.GetBytes(mb.JoinWords(r[3], r[4])), 0);
+            pressure = mb.JoinFloat(r[3], r[4]);
             compensation = (short)r[5];
             return true;
         }
 
         public bool fts_write_setting(ushort id, ushort baud, ushort frame, float pressure, short compensation)
         {
-            ushort[] p = mb.SplitWords(BitConverter.ToUInt32(BitConverter.GetBytes(pressure), 0));
+            ushort[] p = mb.SplitFloat(pressure);
             ushort[] r = { id, baud, frame, p[0], p[1], (ushort)compensation };
             return mb.WriteUInt16(unitTargetStationID, (int)Info_ADR.PROTO_STATION_ID, 6, r);
         }
@@ -355,7 +355,7 @@ namespace UI01
         /// </summary>
         public bool ths_dac_calib_set_point(int channel, int type, int point, ushort dac, float value)
         {
-            ushort[] v = mb.SplitWords(BitConverter.ToUInt32(BitConverter.GetBytes(value), 0));
+            ushort[] v = mb.SplitFloat(value);
             return command((int)Info_ADR.DAC_SET_POINT, true, (ushort)((channel << 8) | type), (ushort)point, dac, v[0], v[1]);
         }
         #endregion

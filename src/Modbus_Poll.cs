@@ -352,7 +352,7 @@ namespace UI01
         {
             ushort[] regs = new ushort[count * 2];
             for (int i = 0; i < count; i++)
-                Array.Copy(SplitWords(BitConverter.ToUInt32(BitConverter.GetBytes(values[i]), 0)), 0, regs, 2 * i, 2);
+                Array.Copy(SplitFloat(values[i]), 0, regs, 2 * i, 2);
             return WriteUInt16(station, address, (ushort)regs.Length, regs);
         }
 
@@ -374,6 +374,16 @@ namespace UI01
         {
             ushort hi = (ushort)(value >> 16), lo = (ushort)value;
             return reorderFloat ? new ushort[] { hi, lo } : new ushort[] { lo, hi };
+        }
+
+        public float JoinFloat(ushort first, ushort second)
+        {
+            return BitConverter.ToSingle(BitConverter.GetBytes(JoinWords(first, second)), 0);
+        }
+
+        public ushort[] SplitFloat(float value)
+        {
+            return SplitWords(BitConverter.ToUInt32(BitConverter.GetBytes(value), 0));
         }
         #endregion
     }
