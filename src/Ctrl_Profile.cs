@@ -106,7 +106,7 @@ namespace UI01
         public string calInputTitle = "";
         public string[] calInputQuantity = new string[2];
         public string[] calInputQuantityUnit = new string[2];
-        public float[] calInputValue = new float[2];
+        public double[] calInputValue = new double[2];
         public string calInputString = "";
         public bool calCancel = true;
         #endregion
@@ -375,7 +375,7 @@ namespace UI01
                 ctrlStatus = name + " Cancelled";
                 return false;
             }
-            bool ok = fts_factory_unlock() && fts_factory_command((int)code, calInputValue[0]);
+            bool ok = fts_factory_unlock() && fts_factory_command((int)code, (float)calInputValue[0]);
             ctrlStatus = name + (ok ? " OK" : " FAIL");
             return ok;
         }

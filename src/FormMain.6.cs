@@ -40,7 +40,7 @@ namespace UI01
                     fFlowUnit = 1.0f;
 
                     // The unit factor is validated and written only while its controls are
-                    // visible. Otherwise it stays 1.0 and register 41134 is left untouched.
+                    // visible. Otherwise it stays 1.0 and register 41131 is left untouched.
                     if (labelFunit.Visible && textBox_Funit.Visible)
                     {
                         if (!float.TryParse(textBox_Funit.Text, out fFlowUnit))
@@ -97,7 +97,7 @@ namespace UI01
                         {
                             if (Modbus_Poll.modbus.WriteSingleFloat(Ctrl_Profile.ctrl.unitTargetStationID, 40984, fFlowLowCut))
                             {
-                                Modbus_Poll.modbus.WriteSingleFloat(Ctrl_Profile.ctrl.unitTargetStationID, 470, fSlopeKx);
+                                Modbus_Poll.modbus.WriteSingleFloat(Ctrl_Profile.ctrl.unitTargetStationID, 40996, fSlopeKx);
 
                                 Ctrl_Profile.ctrl.ctrlStatus = "Write Adj Parameter";
                             }
@@ -114,7 +114,7 @@ namespace UI01
 
                         if (Funit_avaliable)
                         {
-                            if (Modbus_Poll.modbus.WriteSingleFloat(Ctrl_Profile.ctrl.unitTargetStationID, 41134, fFlowUnit))
+                            if (Modbus_Poll.modbus.WriteSingleFloat(Ctrl_Profile.ctrl.unitTargetStationID, 41131, fFlowUnit))
                             {
                                 Ctrl_Profile.ctrl.ctrlStatus = "Write Process Parameters";
                             }
@@ -341,7 +341,7 @@ namespace UI01
                         vU[0] = Convert.ToUInt16(fTempDiaWidth);
                         vU[1] = Convert.ToUInt16(fTempHeight);
 
-                        if (Modbus_Poll.modbus.WriteUInt16(Ctrl_Profile.ctrl.unitTargetStationID, 41124, 2, vU))
+                        if (Modbus_Poll.modbus.WriteUInt16(Ctrl_Profile.ctrl.unitTargetStationID, 41121, 2, vU))
                         {
                             device_pipe_width = vU[0];
                             device_pipe_height = vU[1];

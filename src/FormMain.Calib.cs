@@ -228,8 +228,8 @@ namespace UI01
                 }
 
                 // The counter is 32 bits, so it spans the two registers from 0x0480. The totalizer
-                // register block is: 0x0480 counter 1, 0x0484 counter 2, 0x0488 and 0x048C scaling
-                // factors, and 0x0490 and 0x0498 user unit strings.
+                // register block is: 0x0480 counter 1, 0x0482 counter 2, 0x0488 and 0x048A scaling
+                // factors, and 0x0490 and 0x0494 user unit strings.
                 bool reset_ok = Modbus_Poll.modbus.WriteSingleInt32(Ctrl_Profile.ctrl.unitTargetStationID, 0x0480, 0);
                 if (reset_ok)
                 {
@@ -255,7 +255,7 @@ namespace UI01
                 Ctrl_Profile.ctrl.calInputQuantity[0] = "Input value of counter";
                 Ctrl_Profile.ctrl.calInputQuantityUnit[0] = textBox_total1_accumulation_unit2.Text;
                 Ctrl_Profile.ctrl.calInputQuantity[1] = "";
-                Ctrl_Profile.ctrl.calib_totalizer_counter(this, 0x0484);
+                Ctrl_Profile.ctrl.calib_totalizer_counter(this, 0x0482);
                 textBox_total1_accumulation_flow2.Text = Ctrl_Profile.ctrl.calInputValue[0].ToString("F0");
             }
             else
@@ -266,7 +266,7 @@ namespace UI01
                     return;
                 }
 
-                bool reset_ok = Modbus_Poll.modbus.WriteSingleInt32(Ctrl_Profile.ctrl.unitTargetStationID, 0x0484, 0);
+                bool reset_ok = Modbus_Poll.modbus.WriteSingleInt32(Ctrl_Profile.ctrl.unitTargetStationID, 0x0482, 0);
                 if (reset_ok)
                 {
                     textBox_total1_accumulation_flow2.Text = "0";
@@ -314,7 +314,7 @@ namespace UI01
                 MessageBox.Show("The scaling factor2 is invalid", "Input Error", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            if (!Modbus_Poll.modbus.WriteSingleFloat(Ctrl_Profile.ctrl.unitTargetStationID, 0x048C, scaling_factor))
+            if (!Modbus_Poll.modbus.WriteSingleFloat(Ctrl_Profile.ctrl.unitTargetStationID, 0x048A, scaling_factor))
             {
                 MessageBox.Show("Write scaling factor2 failed", "Modbus Error", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
@@ -431,7 +431,7 @@ namespace UI01
                 return;
             }
 
-            if (!Ctrl_Profile.ctrl.string_to_reg(Ctrl_Profile.ctrl.calInputString, 0x0498))
+            if (!Ctrl_Profile.ctrl.string_to_reg(Ctrl_Profile.ctrl.calInputString, 0x0494))
             {
                 return;
             }

@@ -74,10 +74,10 @@ namespace UI01.Calib
 
         private void buttonOK_Click(object sender, EventArgs e)
         {
-            float[] values = new float[2];
+            double[] values = new double[2];
             for (int i = 0; i < 2; i++)
             {
-                if (textBoxValue[i].Visible && !float.TryParse(textBoxValue[i].Text, out values[i]))
+                if (textBoxValue[i].Visible && !double.TryParse(textBoxValue[i].Text, out values[i]))
                 {
                     MessageBox.Show(labelQuantity[i].Text + ": not a number.", "Invalid Input", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;

@@ -160,6 +160,16 @@ namespace UI01.Tests
                 ui.ClickButton("buttonOutputApply1");
                 ui.ClickButton("buttonOutputApply2");
                 Assert.Equal(100, ui.Regs(106 + 2, 1)[0]);
+
+                // An OUT2 span of -20..150 (high words at 1192) is shown and applied back.
+                ui.Do(() => Modbus_Poll.modbus.WriteUInt16(1, 106 + 3, 2, new ushort[] { 0xFFEC, 150 }) && Modbus_Poll.modbus.WriteUInt16(1, 1192, 2, new ushort[] { 0, 0xFFFF }));
+                ui.Select("tabPageSetting");
+                ui.Select("tabPageOutput");
+                Assert.Equal(-20m, ui.Get<NumericUpDown>("numericUpDownAnalogLower2").Value);
+                ui.Do(() => Modbus_Poll.modbus.WriteUInt16(1, 106 + 3, 2, new ushort[] { 0, 80 }));
+                ui.ClickButton("buttonOutputApply2");
+                Assert.Equal(new ushort[] { 0xFFEC, 150 }, ui.Regs(106 + 3, 2));
+                ui.Do(() => Modbus_Poll.modbus.WriteUInt16(1, 106 + 3, 2, new ushort[] { 0, 80 }) && Modbus_Poll.modbus.WriteUInt16(1, 1192, 2, new ushort[] { 0, 0 }));
             }
         }
 
@@ -189,6 +199,15 @@ namespace UI01.Tests
                 ui.Hold("buttonParameterAdj_Apply", 2400); // held: the flow offset reset
                 ui.Until(() => Ctrl_Profile.ctrl.ctrlStatus == "Write Flow Offset Parameter");
                 Assert.Equal(new ushort[] { 0x0407, 0 }, ui.Regs(0x0600, 2));
+
+                TextBox k = ui.Get<TextBox>("textBox_SlopeK");
+                ui.Do(() => k.Text = "1.5");
+                ui.Hold("buttonParameterAdj_Apply", 50); // a click: the span K is written
+                ui.Until(() => Ctrl_Profile.ctrl.ctrlStatus == "Write Process Parameters");
+                ui.Select("tabPageOutput");
+                ui.Select("tabPageSetting");
+                Assert.Equal("1.5000", ui.Do(() => k.Text));
+                ui.Do(() => Modbus_Poll.modbus.WriteSingleFloat(1, 40996, 1f));
 
                 ui.Do(() => { pressure.Text = "1013.25"; line2.SelectedIndex = 6; id.Value = 1; });
                 ui.ClickButton("buttonProcess_Apply");
@@ -274,12 +293,20 @@ namespace UI01.Tests
                 Assert.Equal(new ushort[] { 0, 0 }, ui.Regs(0x0480, 2));
                 ui.Do(() => Modbus_Poll.modbus.WriteSingleInt32(1, 0x0480, 12345));
 
+                TextBox count2 = ui.Get<TextBox>("textBox_total1_accumulation_flow2");
+                ui.Hold("button_total2_reset", 50); // a click: the counter is set to the value entered
+                ui.Fill(ui.Dialog(), "textBoxValue1", "123456789");
+                ui.Select("tabPageInfo");
+                ui.Select("tabPageTotalizer");
+                Assert.Equal("123456789", ui.Do(() => count2.Text));
+                ui.Do(() => Modbus_Poll.modbus.WriteSingleInt32(1, 0x0482, 678));
+
                 Label unit2 = ui.Get<Label>("textBox_total1_accumulation_unit2");
                 ui.Post(() => ui.Call("textBox_total1_accumulation_unit2_DoubleClick", unit2, EventArgs.Empty));
                 ui.Fill(ui.Dialog(), "textBoxUnit", "gal");
                 ui.Until(() => unit2.Text == "gal");
-                Assert.Equal("gal", Ctrl_Profile.ctrl.regs_to_string(ui.Regs(0x0498, 4)));
-                ui.Do(() => Ctrl_Profile.ctrl.string_to_reg("lb", 0x0498));
+                Assert.Equal("gal", Ctrl_Profile.ctrl.regs_to_string(ui.Regs(0x0494, 4)));
+                ui.Do(() => Ctrl_Profile.ctrl.string_to_reg("lb", 0x0494));
             }
         }
 
