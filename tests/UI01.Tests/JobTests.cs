@@ -343,6 +343,8 @@ namespace UI01.Tests
                 ushort[] date = ui.Regs(0x027C, 2);
                 Factory(ui);
                 ui.Select("tabPageFactory");
+                Assert.DoesNotContain(true, new[] { "buttonCh1Volt", "buttonCh1Curr", "buttonCh2Volt", "buttonCh2Curr", "buttonCh3Pulse",
+                    "textBoxAnalogOutput" }.Select(n => ui.Get<Control>(n).Enabled)); // DAC mode not entered yet
                 ui.ClickButton("buttonAnalogOutputCalib");
                 Assert.Equal("Disable", ui.Get<Button>("buttonAnalogOutputCalib").Text);
                 Assert.Equal(new ushort[] { 0x0102, 2 }, ui.Regs(0x0600, 2)); // points reset for 2 points
