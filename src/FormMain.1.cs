@@ -247,13 +247,8 @@ namespace UI01
                 c.Visible = !vol;
             foreach (Control c in new Control[] { radioButtonVolt2, radioButtonCurr2, comboBoxAnalogRange2, label18 })
                 c.Visible = false;
-            // The span and switch limits are chosen as output1_read_config chooses OUT1's; Apply
-            // casts the pulse values to Int16.
-            bool ex = Ctrl_Profile.ctrl.unitExpansionSpanEnable;
-            numericUpDownAnalogUpper2.Maximum = numericUpDownAnalogLower2.Maximum = ex ? 65535.9m : 32767m;
-            numericUpDownAnalogUpper2.Minimum = numericUpDownAnalogLower2.Minimum = ex ? -65535.9m : -32768m;
-            numericUpDownSwitchUpper2.Maximum = numericUpDownSwitchLower2.Maximum = ex ? 65535.9m : 3276.7m;
-            numericUpDownSwitchUpper2.Minimum = numericUpDownSwitchLower2.Minimum = ex ? -65535.9m : -3276.8m;
+            // Apply casts the pulse values to Int16.
+            output_span_limits(numericUpDownAnalogUpper2, numericUpDownAnalogLower2, numericUpDownSwitchUpper2, numericUpDownSwitchLower2);
             numericUpDownPulseUpper2.Maximum = numericUpDownPulseLower2.Maximum = 32767;
 
             try

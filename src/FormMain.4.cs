@@ -789,33 +789,41 @@ namespace UI01
             display_ch2(OutputValueNow[1]);
         }
 
-        private void output1_read_config()
+        /// <summary>
+        /// The span and switch limits of one output, OUT1 or OUT2.
+        /// </summary>
+        private void output_span_limits(NumericUpDown AnalogUpper, NumericUpDown AnalogLower, NumericUpDown SwitchUpper, NumericUpDown SwitchLower)
         {
             if (Ctrl_Profile.ctrl.unitExpansionSpanEnable)
             {
                 // With expansion span the limits are widened to about ±65535.9. Otherwise the
                 // analog limits fit a 16-bit short, and the switch limits fit a short in tenths
                 // (±3276.7).
-                numericUpDownAnalogUpper1.Maximum = (decimal)65535.9;
-                numericUpDownAnalogLower1.Maximum = (decimal)65535.9;
-                numericUpDownSwitchUpper1.Maximum = (decimal)65535.9;
-                numericUpDownSwitchLower1.Maximum = (decimal)65535.9;
-                numericUpDownAnalogUpper1.Minimum = (decimal)(-65535.9);
-                numericUpDownAnalogLower1.Minimum = (decimal)(-65535.9);
-                numericUpDownSwitchUpper1.Minimum = (decimal)(-65535.9);
-                numericUpDownSwitchLower1.Minimum = (decimal)(-65535.9);
+                AnalogUpper.Maximum = (decimal)65535.9;
+                AnalogLower.Maximum = (decimal)65535.9;
+                SwitchUpper.Maximum = (decimal)65535.9;
+                SwitchLower.Maximum = (decimal)65535.9;
+                AnalogUpper.Minimum = (decimal)(-65535.9);
+                AnalogLower.Minimum = (decimal)(-65535.9);
+                SwitchUpper.Minimum = (decimal)(-65535.9);
+                SwitchLower.Minimum = (decimal)(-65535.9);
             }
             else
             {
-                numericUpDownAnalogUpper1.Maximum = (decimal)32767;
-                numericUpDownAnalogLower1.Maximum = (decimal)32767;
-                numericUpDownSwitchUpper1.Maximum = (decimal)3276.7;
-                numericUpDownSwitchLower1.Maximum = (decimal)3276.7;
-                numericUpDownAnalogUpper1.Minimum = (decimal)(-32768);
-                numericUpDownAnalogLower1.Minimum = (decimal)(-32768);
-                numericUpDownSwitchUpper1.Minimum = (decimal)(-3276.8);
-                numericUpDownSwitchLower1.Minimum = (decimal)(-3276.8);
+                AnalogUpper.Maximum = (decimal)32767;
+                AnalogLower.Maximum = (decimal)32767;
+                SwitchUpper.Maximum = (decimal)3276.7;
+                SwitchLower.Maximum = (decimal)3276.7;
+                AnalogUpper.Minimum = (decimal)(-32768);
+                AnalogLower.Minimum = (decimal)(-32768);
+                SwitchUpper.Minimum = (decimal)(-3276.8);
+                SwitchLower.Minimum = (decimal)(-3276.8);
             }
+        }
+
+        private void output1_read_config()
+        {
+            output_span_limits(numericUpDownAnalogUpper1, numericUpDownAnalogLower1, numericUpDownSwitchUpper1, numericUpDownSwitchLower1);
 
             numericUpDownLevelUpper1.Maximum = (decimal)20;
             numericUpDownLevelUpper1.Minimum = (decimal)0;
