@@ -166,9 +166,12 @@ namespace UI01
                     }
                     // This takes the two characters just before the terminator: with data_len = 3
                     // it reads from offset 0, giving "12". With no zero at all, data_len stays 16
-                    // and bytes 13 and 14 are used. Convert.ToByte throws unless those two
-                    // characters form a decimal number from 0 to 255.
-                    Ctrl_Profile.ctrl.serialStationID = Convert.ToByte(Encoding.ASCII.GetString(buf1, data_len - 3, 2));
+                    // and bytes 13 and 14 are used. A string shorter than two characters, or two
+                    // characters that are not a number from 0 to 255, leaves serialStationID as it
+                    // was.
+                    byte station;
+                    if (data_len >= 3 && byte.TryParse(Encoding.ASCII.GetString(buf1, data_len - 3, 2), out station))
+                        Ctrl_Profile.ctrl.serialStationID = station;
                 }
 
                 Ctrl_Profile.ctrl.factoryCalibDataEx = CheckInfoOriginalData(); //UI00 info_display.cs

@@ -705,10 +705,14 @@ namespace UI01
         private void buttonClear_Click(object sender, EventArgs e)
         {
             // Setting LogEnable to true before calling button_Log_Click makes the toggle turn it
-            // off, which closes the current log file.
+            // off, which closes the current log file. The toggle runs only with the port open,
+            // so the flag is set only then.
             this.FirstEntry = true;
-            this.LogEnable = true;
-            button_Log_Click(null, null);
+            if (Ctrl_Profile.ctrl.portOpen)
+            {
+                this.LogEnable = true;
+                button_Log_Click(null, null);
+            }
         }
         private void buttonExport_Click(object sender, EventArgs e)
         {
@@ -849,6 +853,11 @@ namespace UI01
                     comboBoxAnalogRange1.SelectedIndex = output_analogOutRange_to_idx(OutputCfg[0].lowerOutRange, OutputCfg[0].upperOutRange, 1);
 
                     ushort[] getRegisters = { 0, 0, 0, 0 };
+                    // The four registers are the high words of upper range, lower range, upper
+                    // point and lower point in that order. The spans and the switch points below
+                    // both use them, so they are read whenever expansion span is on.
+                    if (Ctrl_Profile.ctrl.unitExpansionSpanEnable)
+                        Modbus_Poll.modbus.ReadUInt16(Ctrl_Profile.ctrl.unitTargetStationID, 0x04A0, 4, ref getRegisters);
                     // In register 0x008E, the low byte holds the hundredths for the lower range
                     // and the high byte holds the hundredths for the upper range. Each byte is
                     // read as signed.
@@ -860,11 +869,6 @@ namespace UI01
                         double minnum;
                         if (Ctrl_Profile.ctrl.unitExpansionSpanEnable)
                         {
-                            // The four registers are the high words of upper range, lower range,
-                            // upper point and lower point in that order. The switch-point code
-                            // below reads them too, so they are only filled when expansion span is
-                            // on.
-                            Modbus_Poll.modbus.ReadUInt16(Ctrl_Profile.ctrl.unitTargetStationID, 0x04A0, 4, ref getRegisters);
                             value = 0;
                             minnum = 0;
                             byte[] dataValLH = new byte[2];

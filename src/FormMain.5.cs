@@ -170,13 +170,13 @@ namespace UI01
             output_quantity_ui_to_fw(comboBoxOutUnit2, comboBoxOutGroup2.SelectedIndex, out legacy, ref Unit0);
             legagy_comboBoxQuantity[1] = legacy;
 
-            if ((OutputCfg[1].phyQuantity != legagy_comboBoxQuantity[1])
-             || (QuantityUnit[0].Ch2_unit != Unit0))
-            {
-                QuantityChange = true;
-            }
+            // Taken before phyQuantity is overwritten below, and set in QuantityChange only once
+            // the data checks have passed.
+            bool quantity_change = (OutputCfg[1].phyQuantity != legagy_comboBoxQuantity[1])
+             || (QuantityUnit[0].Ch2_unit != Unit0);
 
             ushort[] buffer_span = new ushort[4];  //span // Decimal Format
+            ushort dp_span = 0;
             if (Ctrl_Profile.ctrl.unitDecimalSpanEnable)
             {
                 sbyte[] planet = new sbyte[2];
@@ -190,10 +190,7 @@ namespace UI01
                     decimal_span_to_int(numericUpDownAnalogUpper2.Value, ref OutputCfg[1].upperMeasureRange, ref planet[1]);
                     decimal_span_to_int(numericUpDownAnalogLower2.Value, ref OutputCfg[1].lowerMeasureRange, ref planet[0]);
                 }
-                ushort dp_span = (byte)planet[0]; dp_span |= (ushort)((ushort)planet[1] << 8);
-                // The decimal-place register is written here, before the mode checks below.
-                // Answering No to them returns with this register already written.
-                Modbus_Poll.modbus.WriteSingleUInt16(Ctrl_Profile.ctrl.unitTargetStationID, 144, dp_span);
+                dp_span = (byte)planet[0]; dp_span |= (ushort)((ushort)planet[1] << 8);
             }
             else
             {
@@ -323,6 +320,11 @@ namespace UI01
                 OutputCfg[1].upperLevel = Convert.ToInt16(numericUpDownDelayOn2.Value);
                 OutputCfg[1].lowerLevel = Convert.ToInt16(numericUpDownDelayOff2.Value);
             }
+            // The mode checks above have passed: the decimal places go out with the block.
+            if (quantity_change)
+                QuantityChange = true;
+            if (Ctrl_Profile.ctrl.unitDecimalSpanEnable)
+                Modbus_Poll.modbus.WriteSingleUInt16(Ctrl_Profile.ctrl.unitTargetStationID, 144, dp_span);
             // Output 2's block starts at 106; output 1's starts at 82.
             if (Ctrl_Profile.ctrl.fts_write_output_config(106, OutputCfg[1]))
             {

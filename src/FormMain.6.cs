@@ -85,9 +85,10 @@ namespace UI01
                             fFlowLowCut = fFlowLowCut / FlowCalibration;
 
                             // The temperature offset is converted only when the resolved
-                            // temperature display unit is Fahrenheit.
+                            // temperature display unit is Fahrenheit. An offset is a difference,
+                            // so it is scaled without the 32 degree shift: 1.8 °F gives 1 °C.
                             if (u_temp == setting_lcm_unit_Temp_DegFahrenheit)
-                                Value[1] = temperature_f2c(Value[1]);
+                                Value[1] = (float)(Value[1] / 1.8);
                         }
 
                         // Register 446 takes the flow offset, then the temperature offset. This
@@ -123,11 +124,10 @@ namespace UI01
                                 Ctrl_Profile.ctrl.ctrlStatus = "Write Process Parameters Error";
                             }
                         }
-                        else
+                        else if (Ctrl_Profile.ctrl.ctrlStatus == "Write Adj Parameter")
                         {
-                            // Every branch of this block sets ctrlStatus. The status shown always
-                            // comes from here and replaces the one set by the offset and low cut
-                            // writes above.
+                            // Without the unit factor, this replaces the status of the offset and
+                            // low cut writes above only when they succeeded; a failure stays shown.
                             Ctrl_Profile.ctrl.ctrlStatus = "Write Process Parameters";
                         }
 
@@ -679,7 +679,7 @@ namespace UI01
                         numericUpDownFlowOffset.Value = Convert.ToDecimal(vG2[0]);
 
                         if (eTemp == setting_lcm_unit_Temp_DegFahrenheit)
-                            vG2[1] = temperature_c2f(vG2[1]);
+                            vG2[1] = (float)(vG2[1] * 1.8);
 
                         numericUpDownTempOffset.Value = Convert.ToDecimal(vG2[1]);
                     }
@@ -719,7 +719,7 @@ namespace UI01
                         numericUpDownFlowOffset.Value = Convert.ToDecimal(vG2[0]);
 
                         if (eTemp == setting_lcm_unit_Temp_DegFahrenheit)
-                            vG2[1] = temperature_c2f(vG2[1]);
+                            vG2[1] = (float)(vG2[1] * 1.8);
 
                         numericUpDownTempOffset.Value = Convert.ToDecimal(vG2[1]);
                     }
@@ -866,10 +866,10 @@ namespace UI01
             {
                 if (textBoxFLstd.Text != "")
                 {
-                    // Sent as hundredths in one 16-bit word, so 12.5 becomes 1250. The cast
-                    // truncates, and values outside 0 to 655.35 do not fit. An empty box sends
-                    // nothing, but the table is still reread.
-                    ushort InterpolationStdValue = Convert.ToUInt16((ushort)(Convert.ToSingle(textBoxFLstd.Text) * 100));
+                    // Sent as hundredths in one 16-bit word, so 12.5 becomes 1250. The value is
+                    // rounded to the nearest hundredth, and values outside 0 to 655.35 do not fit.
+                    // An empty box sends nothing, but the table is still reread.
+                    ushort InterpolationStdValue = Convert.ToUInt16((ushort)Math.Round(Convert.ToSingle(textBoxFLstd.Text) * 100));
                     if (Ctrl_Profile.ctrl.fts_factory_command_noResponse(0x0902, InterpolationStdValue))
                     {
                         Ctrl_Profile.ctrl.ctrlStatus = "Write Interpolation Success";
@@ -919,15 +919,17 @@ namespace UI01
 
         private void dataGridViewInterpolation_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            InterpolationIndex = e.RowIndex;
+            // A header click (row -1) selects no point.
+            if (e.RowIndex >= 0)
+                InterpolationIndex = e.RowIndex;
         }
 
         private void buttonInterpolation_Delete_Click(object sender, EventArgs e)
         {
             if (Ctrl_Profile.ctrl.fts_factory_unlock())
             {
-                // RowIndex is -1 when a header is clicked; cast to ushort that becomes 0xFFFF, the
-                // same argument the clear-all button sends.
+                // The index is that of the last row clicked; a header click leaves it as it was,
+                // so Delete never sends 0xFFFF, the clear-all argument.
                 if (Ctrl_Profile.ctrl.fts_factory_command_noResponse(0x0901, (ushort)(InterpolationIndex)))
                 {
                     Ctrl_Profile.ctrl.ctrlStatus = "Clear Point" + Convert.ToString(InterpolationIndex) + " Interpolation Success";

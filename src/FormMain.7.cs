@@ -15,8 +15,8 @@ namespace UI01
             if (Ctrl_Profile.ctrl.portOpen)
             {
                 // The flag is flipped before the meter is asked, and its new value picks the
-                // branch. If entering fails the flag stays true, so the next click runs the exit
-                // branch.
+                // branch. If entering fails the flag is cleared again, so the next click retries
+                // the entry.
                 Ctrl_Profile.ctrl.factoryCalibDacEnabled =
                     !Ctrl_Profile.ctrl.factoryCalibDacEnabled;
 
@@ -147,6 +147,7 @@ namespace UI01
                     else
                     {
                         Ctrl_Profile.ctrl.ctrlStatus = "Enter DAC Mode Error";
+                        Ctrl_Profile.ctrl.factoryCalibDacEnabled = false;
                         System.Media.SystemSounds.Beep.Play();
                     }
                 }
@@ -330,8 +331,8 @@ namespace UI01
             {
                 return;
             }
-            // This stays 1 until PROTO_STATION_ID is read from the meter.
-            ushort backup_id = 1;
+            // This keeps the current target until PROTO_STATION_ID is read from the meter.
+            ushort backup_id = Ctrl_Profile.ctrl.unitTargetStationID;
 
             if (Ctrl_Profile.ctrl.fts_factory_unlock())
             {
@@ -444,7 +445,8 @@ namespace UI01
 
         /// <summary>
         /// This handler mirrors buttonMNF_Done_Click. It writes 1 to PROTO_MNF_MODE, or on the
-        /// totalizer path switches to the user station ID, and afterwards targets serialStationID.
+        /// totalizer path switches to the user station ID, and once the meter has switched targets
+        /// serialStationID.
         /// Unlike the done path, it reads no station ID and does not pause after the reset.
         /// </summary>
         private void buttonSET_MNF_Mode_Click(object sender, System.EventArgs e)
@@ -509,6 +511,9 @@ namespace UI01
 
                         buttonSET_MNF_Mode.Visible = false;
                         buttonMNF_Done.Visible = true;
+                        // The meter now answers at serialStationID.
+                        Ctrl_Profile.ctrl.unitTargetStationID =
+                            Ctrl_Profile.ctrl.serialStationID;
                     }
                     else
                     {
@@ -530,10 +535,6 @@ namespace UI01
                 Modbus_Poll.modbus.modbusStatus = " ";
             }
             updateStatusLabel();
-            // serialStationID becomes the target on every path that reaches this point, failures
-            // included.
-            Ctrl_Profile.ctrl.unitTargetStationID =
-                Ctrl_Profile.ctrl.serialStationID;
             this.Text = VersionCode + "  Station " +
                 Ctrl_Profile.ctrl.unitTargetStationID.ToString() + "*";
         }
@@ -569,6 +570,11 @@ namespace UI01
                         (int)FLASH_MODE.BACKUP_TO_FLASH))
                     {
                         Ctrl_Profile.ctrl.ctrlStatus = "Backup Database OK";
+                        Modbus_Poll.modbus.modbusStatus = " ";
+                    }
+                    else
+                    {
+                        Ctrl_Profile.ctrl.ctrlStatus = "Backup Database FAIL";
                         Modbus_Poll.modbus.modbusStatus = " ";
                     }
                 }
@@ -616,6 +622,16 @@ namespace UI01
                         Ctrl_Profile.ctrl.ctrlStatus = "Recall Database OK";
                         Modbus_Poll.modbus.modbusStatus = " ";
                     }
+                    else
+                    {
+                        Ctrl_Profile.ctrl.ctrlStatus = "Recall Database FAIL";
+                        Modbus_Poll.modbus.modbusStatus = " ";
+                    }
+                }
+                else
+                {
+                    Ctrl_Profile.ctrl.ctrlStatus = "Recall Database FAIL";
+                    Modbus_Poll.modbus.modbusStatus = " ";
                 }
             }
             else
@@ -907,7 +923,7 @@ namespace UI01
                                             || ((string)OriginalDataGrid.Rows[m].Cells[j].Value == ""))
                                         {
                                             backup_original_data_ex[i] = 0;
-                                            if (n < OriginalDataGrid.RowCount)
+                                            if (n <= OriginalDataGrid.RowCount)
                                             {
                                                 OriginalDataGrid.Rows[m].Cells[1].Value = "";
                                             }
@@ -1101,12 +1117,11 @@ namespace UI01
                             (int)Info_ADR.ENG_UI_RESET_MODE, 
                             (int)ENG_UI_MODE.COLD_RESET))
                         {
-                            // += appends to the status text already there instead of replacing it.
-                            Ctrl_Profile.ctrl.ctrlStatus += "Reset Compensation Zero DONE";
+                            Ctrl_Profile.ctrl.ctrlStatus = "Reset Compensation Zero DONE";
                         }
                         else
                         {
-                            Ctrl_Profile.ctrl.ctrlStatus += "Reset Compensation Zero FAIL";
+                            Ctrl_Profile.ctrl.ctrlStatus = "Reset Compensation Zero FAIL";
                         }
                         break;
                 }

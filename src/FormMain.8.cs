@@ -218,9 +218,9 @@ namespace UI01
                         short temp_div = Convert.ToInt16(Ctrl_Profile.ctrl.calInputValue[0] * 100);
 
                         if (Ctrl_Profile.ctrl.fts_factory_command((short)1033, temp_div))
-                            Ctrl_Profile.ctrl.ctrlStatus += "Reset Compensation ℃ OK";
+                            Ctrl_Profile.ctrl.ctrlStatus = "Reset Compensation ℃ OK";
                         else
-                            Ctrl_Profile.ctrl.ctrlStatus += "Reset Compensation ℃ FAIL";
+                            Ctrl_Profile.ctrl.ctrlStatus = "Reset Compensation ℃ FAIL";
                     }
                 }
 
@@ -606,13 +606,15 @@ namespace UI01
         private void plot_add(float[] values)
         {
             // The chart keeps a rolling window: once the window is full, the oldest point of each
-            // series is dropped before adding. NaN samples are not plotted.
+            // series, and its timestamp, is dropped before adding. A NaN sample is added as an
+            // empty point, so each series holds one point per timestamp.
             if (plot_data_counter >= PLOT_DATA_POINTS_MAXIMUM)
             {
                 for (int i = 0; i < 2; i++)
                 {
                     chart1.Series[i].Points.RemoveAt(0);
                 }
+                plot_date_time.RemoveAt(0);
             }
             else
             {
@@ -623,6 +625,11 @@ namespace UI01
             {
                 if (!float.IsNaN(values[i]))
                     chart1.Series[i].Points.AddXY(now, values[i]);
+                else
+                {
+                    chart1.Series[i].Points.AddXY(now, 0);
+                    chart1.Series[i].Points[chart1.Series[i].Points.Count - 1].IsEmpty = true;
+                }
             }
 
             if (LogEnable)
@@ -855,7 +862,7 @@ namespace UI01
                     using (System.Data.DataTable schemaTable = conn.GetOleDbSchemaTable(System.Data.OleDb.OleDbSchemaGuid.Tables, null))
                     {
                         int count = schemaTable.Rows.Count;
-                        for (int i = 1; i < count; i++)
+                        for (int i = 0; i < count; i++)
                         {
                             // Column 2 of the Tables schema is TABLE_NAME. Jet lists worksheets
                             // with a trailing "$", which is why SheetName + "$" is compared.

@@ -43,9 +43,11 @@ namespace UI01
                 int y1 = Size.Height - _barHeight - _barMarginY;
                 int x2 = Size.Width - _barMarginX;
                 int y2 = Size.Height - _barHeight - _barMarginY;
-                Pen p = new Pen(_active ? _colorON : _colorOFF);
-                p.Width = _barHeight;
-                pevent.Graphics.DrawLine(p, x1, y1, x2, y2);
+                using (Pen p = new Pen(_active ? _colorON : _colorOFF))
+                {
+                    p.Width = _barHeight;
+                    pevent.Graphics.DrawLine(p, x1, y1, x2, y2);
+                }
             }
 
             public void SetStateActive()
@@ -135,8 +137,9 @@ namespace UI01
                 StateTimer.Stop();
                 base.OnMouseUp(e);
                 // Click handlers run before the reset below, so StateIndex still holds the state
-                // shown at release.
-                base.OnClick(e);
+                // shown at release. Only a left-button release over the button is a click.
+                if (e.Button == MouseButtons.Left && ClientRectangle.Contains(e.Location))
+                    base.OnClick(e);
                 StateNow = 0;
                 Text = StateLabel[0];
             }

@@ -627,6 +627,8 @@ namespace UI01
             }
             if (read_ok2)
             {
+                // The extended block's positions follow the base block's, read or not.
+                valid_len = OriginalDataGroup;
                 for (count = 0; count < OriginalDataGroup2; count++)
                 {
                     valid_len++;
@@ -677,7 +679,8 @@ namespace UI01
             {
                 // Rows for the extended block continue directly after the rows used by the base
                 // block.
-                int row = count;
+                valid_len = OriginalDataGroup;
+                int row = OriginalDataGroup;
                 for (int index = 0; index < OriginalDataGroup2; index++, row++)
                 {
                     valid_len++;

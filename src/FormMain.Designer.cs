@@ -1560,10 +1560,10 @@ namespace UI01
             0,
             65536});
             this.numericUpDownTempOffset.Minimum = new decimal(new int[] {
-            output2_frequency_max,
+            100000,
             0,
             0,
-            -2147483648});
+            -2147418112});
             this.numericUpDownTempOffset.Name = "numericUpDownTempOffset";
             // 
             // numericUpDownFlowOffset

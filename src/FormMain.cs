@@ -670,13 +670,14 @@ namespace UI01
                     else
                     {
                         button_Flash_Write_Protection.ActiveState = false;
+                        targetReg[0] = 0;
                     }
                     label_Flash_Write_Protection.Visible = button_Flash_Write_Protection_User.ActiveState = button_Flash_Write_Protection.ActiveState;
                     factory_ui_write_buttons_disable(!label_Flash_Write_Protection.Visible);
                     
-                    // targetReg still holds register 160 here. If that read failed, it holds
-                    // register 158 from the earlier read instead. Bit 10 shows the temperature
-                    // compensation groups, and bit 11 marks compensation as enabled.
+                    // targetReg holds register 160 here, or no bits if that read failed. Bit 10
+                    // shows the temperature compensation groups, and bit 11 marks compensation as
+                    // enabled.
                     if ((targetReg[0] & 1024) != 0)
                     {
                         // Product type 7 uses the second compensation group; every other type uses
@@ -784,8 +785,8 @@ namespace UI01
                 // Eight registers from 48 hold an ASCII string with the low byte first. csValueLen
                 // marks where the first NUL byte falls: 2i+1 if the low byte is NUL, 2i+2 if the
                 // high byte is. The station ID is taken from the two characters ending just before
-                // that position. Convert.ToByte throws if those characters are not digits or if
-                // fewer than three bytes precede the NUL.
+                // that position. If fewer than three bytes precede the NUL, or those characters are
+                // not a number from 0 to 255, serialStationID stays as it was.
                 if (Modbus_Poll.modbus.ReadUInt16(Ctrl_Profile.ctrl.unitTargetStationID, 48, (ushort)string_old_address_Reg.Length, ref string_old_address_Reg))
                 {
                     byte[] csdata = new byte[20];
@@ -806,7 +807,9 @@ namespace UI01
                             break;
                         }
                     }
-                    Ctrl_Profile.ctrl.serialStationID = Convert.ToByte(Encoding.ASCII.GetString(csdata, csValueLen - 3, 2));
+                    byte station;
+                    if (csValueLen >= 3 && byte.TryParse(Encoding.ASCII.GetString(csdata, csValueLen - 3, 2), out station))
+                        Ctrl_Profile.ctrl.serialStationID = station;
                 }
 
                 Ctrl_Profile.ctrl.factoryCalibDataEx = CheckInfoOriginalData();

@@ -123,11 +123,15 @@ namespace UI01.Tests
                 Assert.Equal("12.5", cells[1]);
                 Assert.Equal(25.3, double.Parse(cells[2]), 4);
 
+                ui.Do(() => Modbus_Poll.modbus.WriteUInt16(1, 2, 2, Words(float.NaN))); // OUT2 has no value for a while
+                Thread.Sleep(1500);
+                ui.Do(() => Modbus_Poll.modbus.WriteUInt16(1, 2, 2, Words(25.3f)));
                 Button exportButton = ui.Get<Button>("buttonExport");
                 ui.Post(() => exportButton.PerformClick());
                 ui.ChooseFile(export);
                 ui.Until(() => File.Exists(export) && File.ReadAllLines(export).Length >= 4);
                 Assert.Equal("Time,OUT1 Velocity,OUT2 Temperature", File.ReadAllLines(export)[0]);
+                Assert.Contains(File.ReadAllLines(export), l => l.EndsWith(",12.5,NaN"));
 
                 Chart chart = ui.Get<Chart>("chart1");
                 ui.ClickButton("buttonClear");
@@ -170,6 +174,15 @@ namespace UI01.Tests
                 ui.ClickButton("buttonOutputApply2");
                 Assert.Equal(new ushort[] { 0xFFEC, 150 }, ui.Regs(106 + 3, 2));
                 ui.Do(() => Modbus_Poll.modbus.WriteUInt16(1, 106 + 3, 2, new ushort[] { 0, 80 }) && Modbus_Poll.modbus.WriteUInt16(1, 1192, 2, new ushort[] { 0, 0 }));
+
+                // Expansion span without decimal span: an OUT1 switch point of -0.5 keeps its high word.
+                ui.Do(() => Modbus_Poll.modbus.WriteSingleUInt16(1, 0x0613, 0x1B4F) && Modbus_Poll.modbus.WriteSingleUInt16(1, 82 + 7, 0xFFFB)
+                    && Modbus_Poll.modbus.WriteSingleUInt16(1, 0x04A3, 0xFFFF) && Ctrl_Profile.ctrl.fts_factory_unlock());
+                ui.Select("tabPageSetting");
+                ui.Select("tabPageOutput");
+                Assert.Equal(-0.5m, ui.Get<NumericUpDown>("numericUpDownSwitchLower1").Value);
+                ui.Do(() => Modbus_Poll.modbus.WriteSingleUInt16(1, 0x0613, 0x1BCF) && Modbus_Poll.modbus.WriteSingleUInt16(1, 82 + 7, 50)
+                    && Modbus_Poll.modbus.WriteSingleUInt16(1, 0x04A3, 0));
             }
         }
 
@@ -209,6 +222,13 @@ namespace UI01.Tests
                 Assert.Equal("1.5000", ui.Do(() => k.Text));
                 ui.Do(() => Modbus_Poll.modbus.WriteSingleFloat(1, 40996, 1f));
 
+                // A temperature offset shown in °F is a difference: 1.8 °F goes out as 1 °C.
+                ui.Do(() => { line2.SelectedIndex = 7; ui.Get<NumericUpDown>("numericUpDownTempOffset").Value = 1.8m; Ctrl_Profile.ctrl.ctrlStatus = ""; });
+                ui.Hold("buttonParameterAdj_Apply", 50);
+                ui.Until(() => Ctrl_Profile.ctrl.ctrlStatus == "Write Process Parameters");
+                Assert.Equal(1.0, Float(ui.Regs(448, 2)), 4);
+                ui.Do(() => Modbus_Poll.modbus.WriteSingleFloat(1, 448, -0.1f));
+
                 ui.Do(() => { pressure.Text = "1013.25"; line2.SelectedIndex = 6; id.Value = 1; });
                 ui.ClickButton("buttonProcess_Apply");
                 ui.ClickButton("buttonMisc_Apply");
@@ -233,6 +253,7 @@ namespace UI01.Tests
                 ui.ClickButton("buttonWrite_Interpolation");
                 Assert.Equal(new ushort[] { 0x0902, 1250 }, ui.Regs(0x0600, 2));
                 ui.Call("dataGridViewInterpolation_CellClick", grid, new DataGridViewCellEventArgs(0, 1));
+                ui.Call("dataGridViewInterpolation_CellClick", grid, new DataGridViewCellEventArgs(0, -1)); // then the header
                 ui.ClickButton("buttonInterpolation_Delete");
                 Assert.Equal(new ushort[] { 0x0901, 1 }, ui.Regs(0x0600, 2));
                 ui.ClickButton("buttonInterpolation_ClearAll");
@@ -378,6 +399,10 @@ namespace UI01.Tests
                 ui.ClickButton("buttonSET_MNF_Mode");
                 Assert.Equal(1, ui.Regs(0x0626, 1)[0]);
                 Assert.True(ui.Get<Button>("buttonMNF_Done").Visible);
+                ui.Do(() => Ctrl_Profile.ctrl.unitTargetStationID = 9); // no meter answers: the target stays
+                ui.ClickButton("buttonMNF_Done");
+                Assert.Equal(9, Ctrl_Profile.ctrl.unitTargetStationID);
+                ui.Do(() => Ctrl_Profile.ctrl.unitTargetStationID = 1);
                 ui.ClickButton("buttonMNF_Done");
                 Assert.Equal(0, ui.Regs(0x0626, 1)[0]);
                 Assert.Equal("Set Manufacturing Done OK", Ctrl_Profile.ctrl.ctrlStatus);
@@ -416,6 +441,8 @@ namespace UI01.Tests
                 Factory(ui);
                 ui.Select("tabPageFactory");
                 ui.ClickButton("button_Tcomp_Enable");
+                Assert.Equal(new ushort[] { 0x0408, 1 }, ui.Regs(0x0600, 2));
+                ui.Hold("button_Tcomp_Zero", 100, MouseButtons.Right); // not a click
                 Assert.Equal(new ushort[] { 0x0408, 1 }, ui.Regs(0x0600, 2));
                 ui.Hold("button_Tcomp_Zero", 100);
                 ui.Until(() => Ctrl_Profile.ctrl.ctrlStatus == "Compensation Zero Reset");

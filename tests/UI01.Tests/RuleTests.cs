@@ -86,6 +86,9 @@ namespace UI01.Tests
                 object[] exBack = { 0.0, (ushort)0xFFFF, (short)-5 };
                 typeof(FormMain).GetMethods(Ui.Any).Single(m => m.Name == "decimal_int_to_span_ex" && m.GetParameters().Length == 3).Invoke(ui.Form, exBack);
                 Assert.Equal(-0.5, (double)exBack[0], 6);
+                object[] exHundredths = { 12.34m, (ushort)0, (short)0, (sbyte)0 };
+                typeof(FormMain).GetMethods(Ui.Any).Single(m => m.Name == "decimal_span_to_int_ex" && m.GetParameters().Length == 4).Invoke(ui.Form, exHundredths);
+                Assert.Equal(new object[] { (ushort)0, (short)12, (sbyte)34 }, exHundredths.Skip(1));
                 object[] big = { 0.0, (ushort)1, (short)0, (sbyte)25 };
                 typeof(FormMain).GetMethods(Ui.Any).Single(m => m.Name == "decimal_int_to_span_ex" && m.GetParameters().Length == 4).Invoke(ui.Form, big);
                 Assert.Equal(65536.25, (double)big[0], 6);
@@ -93,7 +96,7 @@ namespace UI01.Tests
         }
 
         [Fact]
-        public void Connect_TakesTheStationFromTheTwoCharactersBeforeTheEnd()
+        public void Connect_TakesTheStationFromTheTwoCharactersBeforeTheEnd_OrKeepsIt()
         {
             using (Ui ui = new Ui())
             {
@@ -102,6 +105,26 @@ namespace UI01.Tests
                 ui.Do(() => Modbus_Poll.modbus.Close());
                 ui.Connect();
                 Assert.Equal(42, Ctrl_Profile.ctrl.serialStationID);
+
+                // A one-character station string keeps the station, and the outputs are still
+                // read, through Interface > Open and through the Config dialog's Open.
+                ui.Do(() => Ctrl_Profile.ctrl.string_to_reg("7", 0x30));
+                OutputConfig[] cfg = (OutputConfig[])ui.Field("OutputCfg");
+                foreach (bool dialog in new[] { false, true })
+                {
+                    ui.Click("openToolStripMenuItem");
+                    cfg[0].lowerOutRange = 0;
+                    if (dialog)
+                    {
+                        ui.Post(() => ui.Menu("configToolStripMenuItem").PerformClick());
+                        Form d = ui.Dialog();
+                        ui.Do(() => ((Button)d.Controls.Find("buttonOpen", true).Single()).PerformClick());
+                    }
+                    else
+                        ui.Connect();
+                    ui.Until(() => cfg[0].lowerOutRange == 4);
+                    Assert.Equal(42, Ctrl_Profile.ctrl.serialStationID);
+                }
                 ui.Do(() => Modbus_Poll.modbus.WriteUInt16(1, 0x30, 5, new ushort[] { 0x3141, 0x3332, 0x3534, 0x302D, 0x0031 }));
             }
         }
@@ -145,6 +168,18 @@ namespace UI01.Tests
                 Assert.Equal("Data Check: Invalid Alarm Point (Must Upper > Lower), Setting Not Written", ui.Answer());
                 Assert.Equal(0, ui.Regs(82 + 5, 1)[0]);
                 Assert.Equal(400, ui.Regs(82 + 8, 1)[0]);
+
+                // OUT2 writes neither its block nor its span decimals (144).
+                ui.Do(() =>
+                {
+                    ui.Get<NumericUpDown>("numericUpDownAnalogUpper2").Value = 150.5m;
+                    ui.Get<NumericUpDown>("numericUpDownSwitchUpper2").Value = 5;
+                    ui.Get<NumericUpDown>("numericUpDownSwitchLower2").Value = 5;
+                });
+                Button apply2 = ui.Get<Button>("buttonOutputApply2");
+                ui.Post(() => apply2.PerformClick());
+                Assert.Equal("Data Check: Invalid Alarm Point (Must Upper > Lower), Setting Not Written", ui.Answer());
+                Assert.Equal(new ushort[] { 0, 0, 80 }, ui.Regs(144, 1).Concat(ui.Regs(106 + 3, 2)).ToArray());
             }
         }
 

@@ -145,11 +145,11 @@ namespace UI01.Tests
         }
 
         /// <summary>Holds a PressButtonEx down for ms, then releases it, as a user would.</summary>
-        public void Hold(string name, int ms)
+        public void Hold(string name, int ms, MouseButtons button = MouseButtons.Left)
         {
             Button b = Get<Button>(name);
             MethodInfo down = typeof(Control).GetMethod("OnMouseDown", Any), up = typeof(Control).GetMethod("OnMouseUp", Any);
-            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
+            MouseEventArgs e = new MouseEventArgs(button, 1, 5, 5, 0);
             Do(() => down.Invoke(b, new object[] { e }));
             Thread.Sleep(ms);
             Post(() => up.Invoke(b, new object[] { e }));
