@@ -11,7 +11,7 @@ namespace UI01
     /// </summary>
     public struct OutputConfig
     {
-        public short voltageOrCunnent;
+        public short voltageOrCurrent;
         public short lowerOutRange;
         public short upperOutRange;
         public short upperMeasureRange;
@@ -73,7 +73,7 @@ namespace UI01
         public bool unitEnableNativeCalibMode;
         public ushort totalizerCurrentRateIndex;
         // The unit last chosen for each output (row) and group (column); -1 means none yet.
-        public short[,] uintOutputGroupsUnit = new short[2, 6] { { -1, -1, -1, -1, -1, -1 }, { -1, -1, -1, -1, -1, -1 } };
+        public short[,] unitOutputGroupsUnit = new short[2, 6] { { -1, -1, -1, -1, -1, -1 }, { -1, -1, -1, -1, -1, -1 } };
         #endregion
 
         #region Factory
@@ -113,7 +113,7 @@ namespace UI01
 
         #region Quantities
         // Indexed by selection index; the firmware index of each is quantity_mb_index.
-        public string[] physical_quantitys = { "Flow", "Temperature", "N/A", "Board Temperature", "CTA Voltage" };
+        public string[] physical_quantities = { "Flow", "Temperature", "N/A", "Board Temperature", "CTA Voltage" };
         public int[] quantity_upper = { 99999, 200, 0, 125, 10 };
         public int[] quantity_lower = { 0, -40, 0, -40, 0 };
         private short[] quantity_mb_index = { 0, 1, 2, 3, 4 };
@@ -220,7 +220,7 @@ namespace UI01
             short[] r = new short[12];
             if (!mb.ReadInt16(unitTargetStationID, address, 12, ref r))
                 return false;
-            cfg.voltageOrCunnent = r[0];
+            cfg.voltageOrCurrent = r[0];
             cfg.lowerOutRange = r[1];
             cfg.upperOutRange = r[2];
             cfg.lowerMeasureRange = r[3];
@@ -237,7 +237,7 @@ namespace UI01
 
         public bool fts_write_output_config(int address, OutputConfig cfg)
         {
-            short[] r = { cfg.voltageOrCunnent, cfg.lowerOutRange, cfg.upperOutRange, cfg.lowerMeasureRange,
+            short[] r = { cfg.voltageOrCurrent, cfg.lowerOutRange, cfg.upperOutRange, cfg.lowerMeasureRange,
                           cfg.upperMeasureRange, cfg.alarmMode, cfg.phyQuantity, cfg.lowerPoint,
                           cfg.upperPoint, cfg.lowerLevel, cfg.upperLevel, cfg.responseRate };
             return mb.WriteUInt16(unitTargetStationID, address, 12, Array.ConvertAll(r, v => (ushort)v));

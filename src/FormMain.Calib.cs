@@ -736,10 +736,10 @@ namespace UI01
                 groupBox6.Text = "Calib Flow, Page " + (page + 1).ToString();
 
                 // Index 0 holds the page temperature as a signed value in hundredths. The marker
-                // Calib_Pages_Invalid_Temperrature means the page has no temperature and shows as
+                // Calib_Pages_Invalid_Temperature means the page has no temperature and shows as
                 // a blank box.
                 short temp = (short)reg_val_ushort[0];
-                if (temp == Calib_Pages_Invalid_Temperrature)
+                if (temp == Calib_Pages_Invalid_Temperature)
                 {
                     textBox_Tcomp2_Temp.Text = "";
                 }
@@ -880,7 +880,7 @@ namespace UI01
             }
             else
             {
-                short temp = (short)Calib_Pages_Invalid_Temperrature;
+                short temp = (short)Calib_Pages_Invalid_Temperature;
                 reg_val_ushort[0] = (ushort)temp;
             }
 

@@ -40,7 +40,7 @@ namespace UI01
             this.interfaceToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.openToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.configToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.aaboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tabControlMain = new System.Windows.Forms.TabControl();
             this.tabPageDisplay = new System.Windows.Forms.TabPage();
             this.comboBoxOutDecp2 = new System.Windows.Forms.ComboBox();
@@ -372,7 +372,7 @@ namespace UI01
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.fileToolStripMenuItem,
             this.interfaceToolStripMenuItem,
-            this.aaboutToolStripMenuItem});
+            this.aboutToolStripMenuItem});
             resources.ApplyResources(this.menuStrip1, "menuStrip1");
             this.menuStrip1.Name = "menuStrip1";
             // 
@@ -400,7 +400,7 @@ namespace UI01
             this.ToolStripMenuItem_1_second.CheckOnClick = true;
             this.ToolStripMenuItem_1_second.Name = "ToolStripMenuItem_1_second";
             resources.ApplyResources(this.ToolStripMenuItem_1_second, "ToolStripMenuItem_1_second");
-            this.ToolStripMenuItem_1_second.Click += new System.EventHandler(toolStripMenuItem_1_second_Click);
+            this.ToolStripMenuItem_1_second.Click += new System.EventHandler(ToolStripMenuItem_1_second_Click);
             // 
             // ToolStripMenuItem_10_seconds
             // 
@@ -458,11 +458,11 @@ namespace UI01
             resources.ApplyResources(this.configToolStripMenuItem, "configToolStripMenuItem");
             this.configToolStripMenuItem.Click += new System.EventHandler(this.configToolStripMenuItem_Click);
             // 
-            // aaboutToolStripMenuItem
+            // aboutToolStripMenuItem
             // 
-            resources.ApplyResources(this.aaboutToolStripMenuItem, "aaboutToolStripMenuItem");
-            this.aaboutToolStripMenuItem.Name = "aaboutToolStripMenuItem";
-            this.aaboutToolStripMenuItem.Click += new System.EventHandler(this.aaboutToolStripMenuItem_Click);
+            resources.ApplyResources(this.aboutToolStripMenuItem, "aboutToolStripMenuItem");
+            this.aboutToolStripMenuItem.Name = "aboutToolStripMenuItem";
+            this.aboutToolStripMenuItem.Click += new System.EventHandler(this.aboutToolStripMenuItem_Click);
             // 
             // tabControlMain
             // 
@@ -2783,7 +2783,7 @@ namespace UI01
         private System.Windows.Forms.ToolStripMenuItem interfaceToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem openToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem configToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem aaboutToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem;
         private System.Windows.Forms.TabControl tabControlMain;
         private System.Windows.Forms.TabPage tabPageDisplay;
         private System.Windows.Forms.ComboBox comboBoxOutDecp2;

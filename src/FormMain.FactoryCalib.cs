@@ -675,7 +675,7 @@ namespace UI01
             }
             else
             {
-                ushort[] default_BoardTeperatureLinerEqu = new ushort[4]
+                ushort[] default_BoardTemperatureLinearEqu = new ushort[4]
                         {
                             0x969C,
                             0x4E0D,
@@ -689,8 +689,8 @@ namespace UI01
                 if (Modbus_Poll.modbus.WriteUInt16(
                     Ctrl_Profile.ctrl.unitTargetStationID,
                     (int)Info_ADR.DB_BOARD_TEMP_LINEAR_PER_EQU,
-                    (ushort)default_BoardTeperatureLinerEqu.Length,
-                    default_BoardTeperatureLinerEqu) &&
+                    (ushort)default_BoardTemperatureLinearEqu.Length,
+                    default_BoardTemperatureLinearEqu) &&
 
                     Modbus_Poll.modbus.WriteSingleInt16(
                         Ctrl_Profile.ctrl.unitTargetStationID,
@@ -737,7 +737,7 @@ namespace UI01
             }
             else
             {
-                ushort[] default_BoardTeperatureLinerEqu = new ushort[4]
+                ushort[] default_BoardTemperatureLinearEqu = new ushort[4]
                         {
                             0x969C,
                             0x4E0D,
@@ -748,8 +748,8 @@ namespace UI01
                 if (Modbus_Poll.modbus.WriteUInt16(
                     Ctrl_Profile.ctrl.unitTargetStationID,
                     (int)Info_ADR.DB_BOARD_TEMP_LINEAR_PER_EQU,
-                    (ushort)default_BoardTeperatureLinerEqu.Length,
-                    default_BoardTeperatureLinerEqu) &&
+                    (ushort)default_BoardTemperatureLinearEqu.Length,
+                    default_BoardTemperatureLinearEqu) &&
 
                     Modbus_Poll.modbus.WriteSingleInt16(
                         Ctrl_Profile.ctrl.unitTargetStationID,

@@ -333,7 +333,7 @@ namespace UI01
             #endregion
         }
 
-        private void aaboutToolStripMenuItem_Click(object sender, EventArgs e)
+        private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
             AboutBox AboutDlg = new AboutBox();
             AboutDlg.ShowDialog();
@@ -437,7 +437,7 @@ namespace UI01
         #endregion 
    
         #region LOGGER Open/Close Buttons
-        private void toolStripMenuItem_1_second_Click(object sender, EventArgs e)
+        private void ToolStripMenuItem_1_second_Click(object sender, EventArgs e)
         {
             ToolStripMenuItem_1_second.CheckState  = CheckState.Checked;
             ToolStripMenuItem_10_seconds.CheckState = CheckState.Unchecked;
@@ -495,7 +495,7 @@ namespace UI01
         }
         #endregion
         
-        #region Diaplay 
+        #region Display
         //Real-Time Chart Update, 2019-01-14
         private void timerDisplay_Tick(object sender, EventArgs e)
         {

@@ -40,9 +40,9 @@ namespace UI01
 
                 // A unit cached for this output and group, -1 meaning unset, takes priority over
                 // what the device reports. When one is cached, the device value is ignored.
-                if (Ctrl_Profile.ctrl.uintOutputGroupsUnit[comboUnitIndex, group] != -1)
+                if (Ctrl_Profile.ctrl.unitOutputGroupsUnit[comboUnitIndex, group] != -1)
                 {
-                    unit = Ctrl_Profile.ctrl.uintOutputGroupsUnit[comboUnitIndex, group];
+                    unit = Ctrl_Profile.ctrl.unitOutputGroupsUnit[comboUnitIndex, group];
                     return true;
                 }
                 else
@@ -109,9 +109,9 @@ namespace UI01
                     comboUnitIndex = 0;
                 }
 
-                if (Ctrl_Profile.ctrl.uintOutputGroupsUnit[comboUnitIndex, group] != -1)
+                if (Ctrl_Profile.ctrl.unitOutputGroupsUnit[comboUnitIndex, group] != -1)
                 {
-                    unit = Ctrl_Profile.ctrl.uintOutputGroupsUnit[comboUnitIndex, group];
+                    unit = Ctrl_Profile.ctrl.unitOutputGroupsUnit[comboUnitIndex, group];
                     return true;
                 }
                 else
@@ -659,7 +659,7 @@ namespace UI01
                 output_quantity_ui_to_fw(output_groups_index[0], comboBoxOutUnit1.SelectedIndex, out quantity, out unit);
                 // The chosen unit is cached for this output and group, so
                 // output_quantity_ui_load_fw returns it rather than reading the device.
-                Ctrl_Profile.ctrl.uintOutputGroupsUnit[0, output_groups_index[0]] = unit;
+                Ctrl_Profile.ctrl.unitOutputGroupsUnit[0, output_groups_index[0]] = unit;
 
                 // A register is written only when its value changed, which avoids needless Modbus
                 // traffic. The cached values are updated before the write, so they change even
@@ -684,7 +684,7 @@ namespace UI01
                 short quantity;
                 short unit;
                 output_quantity_ui_to_fw(output_groups_index[1], comboBoxOutUnit2.SelectedIndex, out quantity, out unit);
-                Ctrl_Profile.ctrl.uintOutputGroupsUnit[1, output_groups_index[1]] = unit;
+                Ctrl_Profile.ctrl.unitOutputGroupsUnit[1, output_groups_index[1]] = unit;
 
                 if (OutputCfg[1].phyQuantity != quantity)
                 {
@@ -732,7 +732,7 @@ namespace UI01
                 if (dlgSave.ShowDialog() == DialogResult.OK)
                 {
                     ExcelFilePath = dlgSave.FileName;
-                    plot_export_creat_file(ExcelFilePath);
+                    plot_export_create_file(ExcelFilePath);
                 }
 
                 timerDisplay.Start();
@@ -761,7 +761,7 @@ namespace UI01
                     if (dlgSave.ShowDialog() == DialogResult.OK)
                     {
                         ExcelFilePath = dlgSave.FileName;
-                        LogEnable = plot_logger_creat_file(ExcelFilePath);
+                        LogEnable = plot_logger_create_file(ExcelFilePath);
                     }
                     else
                     {
@@ -842,7 +842,7 @@ namespace UI01
                 try
                 {
                     // General
-                    if (OutputCfg[0].voltageOrCunnent == 0)
+                    if (OutputCfg[0].voltageOrCurrent == 0)
                     {
                         radioButtonVolt1.Checked = true;
                     }
@@ -983,7 +983,7 @@ namespace UI01
                     comboBoxOutGroup1.SelectedIndex = group;
                     output_groups_index[0] = group;
 
-                    legagy_comboBoxQuantity[0] = Ctrl_Profile.ctrl.quantity_mb_idx_to_sel(OutputCfg[0].phyQuantity);
+                    legacy_comboBoxQuantity[0] = Ctrl_Profile.ctrl.quantity_mb_idx_to_sel(OutputCfg[0].phyQuantity);
                     // Keeps phyQuantity within 0 to 4 after the legacy selection index has been
                     // worked out from the raw value.
                     OutputCfg[0].phyQuantity = (short)(OutputCfg[0].phyQuantity % 5);
@@ -1158,7 +1158,7 @@ namespace UI01
         /// Returns true only when the value is outside the quantity's limits. A bad index counts as
         /// inside.
         /// </summary>
-        private bool outout_MeasureRangeOutSide(decimal value, int idx)
+        private bool output_MeasureRangeOutSide(decimal value, int idx)
         {
             try
             {

@@ -22,7 +22,7 @@ namespace UI01
             // stored back only after both writes succeed.
             Int16 Unit0 = QuantityUnit[0].Ch1_unit, legacy;
             output_quantity_ui_to_fw(comboBoxOutUnit1, comboBoxOutGroup1.SelectedIndex, out legacy, ref Unit0);
-            legagy_comboBoxQuantity[0] = legacy;
+            legacy_comboBoxQuantity[0] = legacy;
             if (checkBoxAlarmEnable1.Checked == true)
             {
                 // Upper must be strictly greater than lower; equal points are refused and nothing
@@ -34,13 +34,13 @@ namespace UI01
                 }
 
                 // An out-of-range point only warns; Yes writes it anyway.
-                if (outout_MeasureRangeOutSide(numericUpDownSwitchUpper1.Value, legagy_comboBoxQuantity[0]))
+                if (output_MeasureRangeOutSide(numericUpDownSwitchUpper1.Value, legacy_comboBoxQuantity[0]))
                 {
                     DialogResult result = MessageBox.Show("Upper Alarm Point Out of Range, Continue?", "Data Check", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (result == DialogResult.No)
                         return;
                 }
-                if (outout_MeasureRangeOutSide(numericUpDownSwitchLower1.Value, legagy_comboBoxQuantity[0]))
+                if (output_MeasureRangeOutSide(numericUpDownSwitchLower1.Value, legacy_comboBoxQuantity[0]))
                 {
                     DialogResult result = MessageBox.Show("Lower Alarm Point Out of Range, Continue?", "Data Check", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (result == DialogResult.No)
@@ -50,13 +50,13 @@ namespace UI01
             else
             {
                 // With the alarm off, the measuring span is checked instead of the switch points.
-                if (outout_MeasureRangeOutSide(numericUpDownAnalogUpper1.Value, legagy_comboBoxQuantity[0]))
+                if (output_MeasureRangeOutSide(numericUpDownAnalogUpper1.Value, legacy_comboBoxQuantity[0]))
                 {
                     DialogResult result = MessageBox.Show("Upper Measure Range Out of  Support, Continue?", "Data Check", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (result == DialogResult.No)
                         return;
                 }
-                if (outout_MeasureRangeOutSide(numericUpDownAnalogLower1.Value, legagy_comboBoxQuantity[0]))
+                if (output_MeasureRangeOutSide(numericUpDownAnalogLower1.Value, legacy_comboBoxQuantity[0]))
                 {
                     DialogResult result = MessageBox.Show("Lower Measure Range Out of Support, Continue?", "Data Check", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (result == DialogResult.No)
@@ -66,7 +66,7 @@ namespace UI01
 
             // This must run before phyQuantity is overwritten below, because it compares against
             // the value held from the last read or write.
-            if ((OutputCfg[0].phyQuantity != legagy_comboBoxQuantity[0])
+            if ((OutputCfg[0].phyQuantity != legacy_comboBoxQuantity[0])
              || (QuantityUnit[0].Ch1_unit != Unit0))
             {
                 QuantityChange = true;
@@ -103,10 +103,10 @@ namespace UI01
                 OutputCfg[0].lowerMeasureRange = (Int16)numericUpDownAnalogLower1.Value;
             }
             // 0 selects voltage and 1 selects current.
-            OutputCfg[0].voltageOrCunnent = radioButtonVolt1.Checked ? (Int16)0 : (Int16)1;
+            OutputCfg[0].voltageOrCurrent = radioButtonVolt1.Checked ? (Int16)0 : (Int16)1;
             OutputCfg[0].upperOutRange = output_ui_to_analogOutRange(true, 1);
             OutputCfg[0].lowerOutRange = output_ui_to_analogOutRange(false, 1);
-            OutputCfg[0].phyQuantity = Ctrl_Profile.ctrl.quantity_sel_to_mb_idx(legagy_comboBoxQuantity[0]);
+            OutputCfg[0].phyQuantity = Ctrl_Profile.ctrl.quantity_sel_to_mb_idx(legacy_comboBoxQuantity[0]);
             OutputCfg[0].responseRate = (Int16)numericUpDownResponseRate1.Value;
             OutputCfg[0].alarmMode = checkBoxAlarmEnable1.Checked ? (Int16)1 : (Int16)0;
             // Reduces the bus index to 0..4 when it is non-negative, so 7 becomes 2. A negative
@@ -168,11 +168,11 @@ namespace UI01
 
             Int16 Unit0 = QuantityUnit[0].Ch2_unit, legacy;
             output_quantity_ui_to_fw(comboBoxOutUnit2, comboBoxOutGroup2.SelectedIndex, out legacy, ref Unit0);
-            legagy_comboBoxQuantity[1] = legacy;
+            legacy_comboBoxQuantity[1] = legacy;
 
             // Taken before phyQuantity is overwritten below, and set in QuantityChange only once
             // the data checks have passed.
-            bool quantity_change = (OutputCfg[1].phyQuantity != legagy_comboBoxQuantity[1])
+            bool quantity_change = (OutputCfg[1].phyQuantity != legacy_comboBoxQuantity[1])
              || (QuantityUnit[0].Ch2_unit != Unit0);
 
             ushort[] buffer_span = new ushort[4];  //span // Decimal Format
@@ -209,13 +209,13 @@ namespace UI01
                         return;
                     }
 
-                    if (outout_MeasureRangeOutSide(numericUpDownSwitchUpper2.Value, legagy_comboBoxQuantity[1]))
+                    if (output_MeasureRangeOutSide(numericUpDownSwitchUpper2.Value, legacy_comboBoxQuantity[1]))
                     {
                         DialogResult result = MessageBox.Show("Upper Alarm Point Out of Range, Continue?", "Data Check", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                         if (result == DialogResult.No)
                             return;
                     }
-                    if (outout_MeasureRangeOutSide(numericUpDownSwitchLower2.Value, legagy_comboBoxQuantity[1]))
+                    if (output_MeasureRangeOutSide(numericUpDownSwitchLower2.Value, legacy_comboBoxQuantity[1]))
                     {
                         DialogResult result = MessageBox.Show("Lower Alarm Point Out of Range, Continue?", "Data Check", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                         if (result == DialogResult.No)
@@ -224,13 +224,13 @@ namespace UI01
                 }
                 else
                 {
-                    if (outout_MeasureRangeOutSide(numericUpDownAnalogUpper2.Value, legagy_comboBoxQuantity[1]))
+                    if (output_MeasureRangeOutSide(numericUpDownAnalogUpper2.Value, legacy_comboBoxQuantity[1]))
                     {
                         DialogResult result = MessageBox.Show("Upper Measure Range Out of  Support, Continue?", "Data Check", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                         if (result == DialogResult.No)
                             return;
                     }
-                    if (outout_MeasureRangeOutSide(numericUpDownAnalogLower2.Value, legagy_comboBoxQuantity[1]))
+                    if (output_MeasureRangeOutSide(numericUpDownAnalogLower2.Value, legacy_comboBoxQuantity[1]))
                     {
                         DialogResult result = MessageBox.Show("Lower Measure Range Out of Support, Continue?", "Data Check", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                         if (result == DialogResult.No)
@@ -238,12 +238,12 @@ namespace UI01
                     }
                 }
                 //Write Output
-                OutputCfg[1].voltageOrCunnent = 0;
+                OutputCfg[1].voltageOrCurrent = 0;
                 // In this mode the output range comes from the pulse controls, and
-                // voltageOrCunnent is always 0.
+                // voltageOrCurrent is always 0.
                 OutputCfg[1].upperOutRange = (Int16)numericUpDownPulseUpper2.Value;
                 OutputCfg[1].lowerOutRange = (Int16)numericUpDownPulseLower2.Value;
-                OutputCfg[1].phyQuantity = Ctrl_Profile.ctrl.quantity_sel_to_mb_idx(legagy_comboBoxQuantity[1]);
+                OutputCfg[1].phyQuantity = Ctrl_Profile.ctrl.quantity_sel_to_mb_idx(legacy_comboBoxQuantity[1]);
                 OutputCfg[1].responseRate = (Int16)numericUpDownResponseRate2.Value;
                 OutputCfg[1].alarmMode = checkBoxAlarmEnable2.Checked ? (Int16)1 : (Int16)0;
                 OutputCfg[1].phyQuantity = (Int16)(OutputCfg[1].phyQuantity % 5);
@@ -279,10 +279,10 @@ namespace UI01
                 OutputCfg[1].upperLevel = (Int16)(u32 & 0xFFFF);
                 OutputCfg[1].lowerLevel = (Int16)(u32 >> 16);
                 OutputCfg[1].alarmMode = 0;
-                OutputCfg[1].phyQuantity = Ctrl_Profile.ctrl.quantity_sel_to_mb_idx(legagy_comboBoxQuantity[1]);
+                OutputCfg[1].phyQuantity = Ctrl_Profile.ctrl.quantity_sel_to_mb_idx(legacy_comboBoxQuantity[1]);
                 OutputCfg[1].phyQuantity = (Int16)(OutputCfg[1].phyQuantity % 5);
                 OutputCfg[1].responseRate = (Int16)numericUpDownResponseRate2.Value;
-                OutputCfg[1].voltageOrCunnent = Convert.ToInt16(comboBoxCh2Unit_Vol.SelectedIndex);
+                OutputCfg[1].voltageOrCurrent = Convert.ToInt16(comboBoxCh2Unit_Vol.SelectedIndex);
                 if (Ctrl_Profile.ctrl.unitExpansionSpanEnable)
                 {
                     // Only the first two registers (the spans) are written in this mode. They hold
@@ -298,12 +298,12 @@ namespace UI01
                     MessageBox.Show("Invalid Alarm Point (Must Upper > Lower), Setting Not Written", "Data Check", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-                OutputCfg[1].phyQuantity = Ctrl_Profile.ctrl.quantity_sel_to_mb_idx(legagy_comboBoxQuantity[1]);
+                OutputCfg[1].phyQuantity = Ctrl_Profile.ctrl.quantity_sel_to_mb_idx(legacy_comboBoxQuantity[1]);
                 OutputCfg[1].phyQuantity = (Int16)(OutputCfg[1].phyQuantity % 5);
                 OutputCfg[1].responseRate = (Int16)numericUpDownResponseRate2.Value;
                 // In relay mode this field carries the polarity index, not a voltage/current
                 // choice.
-                OutputCfg[1].voltageOrCunnent = Convert.ToInt16(comboBoxCh2AlarmPolarity.SelectedIndex);
+                OutputCfg[1].voltageOrCurrent = Convert.ToInt16(comboBoxCh2AlarmPolarity.SelectedIndex);
                 if (Ctrl_Profile.ctrl.unitExpansionSpanEnable)
                 {
                     decimal_span_to_int_ex(numericUpDownSwitchUpper2.Value, ref buffer_span[2], ref OutputCfg[1].upperPoint);

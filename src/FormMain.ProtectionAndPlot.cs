@@ -639,7 +639,7 @@ namespace UI01
                 // numbered file is opened. If opening it fails, logging is switched off and this
                 // sample is not buffered.
                 if (plot_logger_data_counter >= PLOT_DATA_POINTS_MAXIMUM)
-                    result = plot_logger_creat_other_file();
+                    result = plot_logger_create_other_file();
 
                 if (result)
                 {
@@ -695,7 +695,7 @@ namespace UI01
         /// This writes the header "Time,&lt;series 0&gt;,&lt;series 1&gt;" and resets the averaging
         /// buffers. It returns false after showing the exception text.
         /// </summary>
-        private bool plot_logger_creat_file(string filename)
+        private bool plot_logger_create_file(string filename)
         {
             try
             {
@@ -761,12 +761,12 @@ namespace UI01
                 }
             }
 
-            // Zeroing the file counter makes the next plot_logger_creat_file take a new base name.
+            // Zeroing the file counter makes the next plot_logger_create_file take a new base name.
             plot_logger_data_counter = 0;
             plot_logger_file_counter = 0;
         }
 
-        private bool plot_logger_creat_other_file()
+        private bool plot_logger_create_other_file()
         {
             try
             {
@@ -800,7 +800,7 @@ namespace UI01
             return true;
         }
 
-        private void plot_export_creat_file(string filename)
+        private void plot_export_create_file(string filename)
         {
             // There is no exception handling here, so I/O errors reach the caller.
             plot_export_sw = new StreamWriter(filename);

@@ -23,7 +23,7 @@ namespace UI01
                     Value[1] = Convert.ToSingle(numericUpDownTempOffset.Value);
 
                     float fSlopeKx, fFlowLowCut, fFlowUnit;
-                    bool Funit_avaliable = false;
+                    bool Funit_available = false;
 
                     if (!float.TryParse(textBox_SlopeK.Text, out fSlopeKx))
                     {
@@ -55,7 +55,7 @@ namespace UI01
                             return;
                         }
 
-                        Funit_avaliable = true;
+                        Funit_available = true;
                     }
 
                     if (Ctrl_Profile.ctrl.fts_factory_unlock())
@@ -113,7 +113,7 @@ namespace UI01
                             Ctrl_Profile.ctrl.ctrlStatus = "Write Adj Parameter Error";
                         }
 
-                        if (Funit_avaliable)
+                        if (Funit_available)
                         {
                             if (Modbus_Poll.modbus.WriteSingleFloat(Ctrl_Profile.ctrl.unitTargetStationID, 41131, fFlowUnit))
                             {
@@ -949,7 +949,7 @@ namespace UI01
             ReadInterpolationTable();
         }
 
-        private void ReadInforCheckSum()
+        private void ReadInfoCheckSum()
         {
             ushort readLen = 1;
             ushort[] dataBuffer = new ushort[readLen];

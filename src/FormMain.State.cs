@@ -13,7 +13,7 @@ namespace UI01
         // Meter state read by the tabs
         private OutputConfig[] OutputCfg = new OutputConfig[2];
         private DisplayUnit[] QuantityUnit = new DisplayUnit[1];
-        private short[] legagy_comboBoxQuantity = new short[2];
+        private short[] legacy_comboBoxQuantity = new short[2];
         private int[] output_groups_index = new int[2];
         private bool[] output_units_index_bypass = new bool[2];
         private bool QuantityChange = false;
@@ -127,7 +127,7 @@ namespace UI01
         // DAC channels 0-3: CH1 voltage, CH1 current, CH2 voltage, CH2 current.
         private const int OriginalDataGroup = 11;
         private const int OriginalDataGroup2 = 21;
-        private const short Calib_Pages_Invalid_Temperrature = short.MinValue;
+        private const short Calib_Pages_Invalid_Temperature = short.MinValue;
         private const int ChOutputChannelMax = 4;
         private int[] CalibIdx2Channel = { 0, 0, 1, 1 };
         private int[] CalibIdx2Type = { 0, 1, 0, 1 };
@@ -261,7 +261,7 @@ namespace UI01
                     numericUpDownPulseLower2.Value = cfg.lowerPoint;
                     uint scale = (ushort)cfg.upperLevel | ((uint)(ushort)cfg.lowerLevel << 16);
                     comboBoxCh2Value_Vol_Table.SelectedIndex = Math.Max(0, Array.IndexOf(OutputUnitVol_xScale_Int32, scale));
-                    comboBoxCh2Unit_Vol.SelectedIndex = Math.Min(Math.Max(0, (int)cfg.voltageOrCunnent), comboBoxCh2Unit_Vol.Items.Count - 1);
+                    comboBoxCh2Unit_Vol.SelectedIndex = Math.Min(Math.Max(0, (int)cfg.voltageOrCurrent), comboBoxCh2Unit_Vol.Items.Count - 1);
                     return;
                 }
                 ushort[] hi = { 0, 0, 0, 0 };
@@ -277,7 +277,7 @@ namespace UI01
                 numericUpDownSwitchLower2.Value = Convert.ToDecimal(lower);
                 if (rel)
                 {
-                    comboBoxCh2AlarmPolarity.SelectedIndex = cfg.voltageOrCunnent == 0 ? 0 : 1;
+                    comboBoxCh2AlarmPolarity.SelectedIndex = cfg.voltageOrCurrent == 0 ? 0 : 1;
                     numericUpDownDelayOn2.Value = cfg.upperLevel;
                     numericUpDownDelayOff2.Value = cfg.lowerLevel;
                     return;

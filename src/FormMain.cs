@@ -56,10 +56,10 @@ namespace UI01
                         if (QuantityUnit[0].Ch1_unit < 2)
                             labelQuantity1.Text = "Velocity";
                         else
-                            labelQuantity1.Text = Ctrl_Profile.ctrl.physical_quantitys[0];
+                            labelQuantity1.Text = Ctrl_Profile.ctrl.physical_quantities[0];
                     }
                     else
-                        labelQuantity1.Text = Ctrl_Profile.ctrl.physical_quantitys[Ctrl_Profile.ctrl.quantity_mb_idx_to_sel(OutputCfg[0].phyQuantity)];
+                        labelQuantity1.Text = Ctrl_Profile.ctrl.physical_quantities[Ctrl_Profile.ctrl.quantity_mb_idx_to_sel(OutputCfg[0].phyQuantity)];
                     chart1.Series[0].Enabled = true;
                     // The series name and the Y-axis title follow the label, so the chart legend
                     // matches the quantity shown.
@@ -101,10 +101,10 @@ namespace UI01
                         if (QuantityUnit[0].Ch2_unit < 2)
                             labelQuantity2.Text = "Velocity";
                         else
-                            labelQuantity2.Text = Ctrl_Profile.ctrl.physical_quantitys[0];
+                            labelQuantity2.Text = Ctrl_Profile.ctrl.physical_quantities[0];
                     }
                     else
-                        labelQuantity2.Text = Ctrl_Profile.ctrl.physical_quantitys[Ctrl_Profile.ctrl.quantity_mb_idx_to_sel(OutputCfg[1].phyQuantity)];
+                        labelQuantity2.Text = Ctrl_Profile.ctrl.physical_quantities[Ctrl_Profile.ctrl.quantity_mb_idx_to_sel(OutputCfg[1].phyQuantity)];
                     chart1.Series[1].Enabled = true;
                     chart1.Series[1].Name = "OUT2 " + labelQuantity2.Text;
                     // OUT2 is plotted against the secondary Y axis, unlike OUT1, which uses the
@@ -168,9 +168,9 @@ namespace UI01
                     comboBoxOutUnit1.SelectedIndex = new_unit;
 
                     output2_read_config();
-                    // The device's OUT2 quantity is kept in legagy_comboBoxQuantity before the UI
+                    // The device's OUT2 quantity is kept in legacy_comboBoxQuantity before the UI
                     // is enabled, so later handlers can compare against it.
-                    legagy_comboBoxQuantity[1] = OutputCfg[1].phyQuantity;
+                    legacy_comboBoxQuantity[1] = OutputCfg[1].phyQuantity;
                     output2_ui_enable(Ctrl_Profile.ctrl.unitOutput2Mode, Ctrl_Profile.ctrl.unitEnableOutput2);
                     output_quantity_fw_to_ui(OutputCfg[1].phyQuantity, QuantityUnit[0].Ch2_unit, out new_quant, out new_unit);
                     System.Threading.ThreadStart comboBoxOutUnit_Switch_Done2 = () =>
@@ -457,7 +457,7 @@ namespace UI01
                 {
                     timerDisplay.Start();
                     ReadInfoString();
-                    ReadInforCheckSum();
+                    ReadInfoCheckSum();
                     ReadInfoCaliDate();
                     ReadInfoParameter();
                     ReadInfoCaliData();

@@ -34,7 +34,7 @@ namespace UI01.Tests
 
         public static void Factory(Ui ui)
         {
-            ui.Post(() => ui.Menu("aaboutToolStripMenuItem").PerformClick());
+            ui.Post(() => ui.Menu("aboutToolStripMenuItem").PerformClick());
             Form about = ui.Dialog();
             ui.Do(() =>
             {

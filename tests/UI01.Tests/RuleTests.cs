@@ -136,7 +136,7 @@ namespace UI01.Tests
             {
                 string log = Ui.TempFile("roll.csv"), next = Ui.TempFile("roll_002.csv");
                 ui.SetField("plot_logger_interval", 2);
-                Assert.True((bool)ui.Call("plot_logger_creat_file", log));
+                Assert.True((bool)ui.Call("plot_logger_create_file", log));
                 ui.SetField("LogEnable", true);
                 ui.Call("plot_add", new float[] { 1, 3, 0, 0 });
                 ui.Call("plot_add", new float[] { 2, float.NaN, 0, 0 });
