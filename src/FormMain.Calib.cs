@@ -395,8 +395,8 @@ namespace UI01
                 return;
             }
             Ctrl_Profile.ctrl.calInputString = textBox_total1_accumulation_unit1.Text;
-            FormInputUnit CalDateForm = new FormInputUnit();
-            CalDateForm.ShowDialog(this);
+            FormInputUnit unit_input_form = new FormInputUnit();
+            unit_input_form.ShowDialog(this);
             if (Ctrl_Profile.ctrl.calCancel)
             {
                 return;
@@ -424,8 +424,8 @@ namespace UI01
             }
 
             Ctrl_Profile.ctrl.calInputString = textBox_total1_accumulation_unit2.Text;
-            FormInputUnit CalDateForm = new FormInputUnit();
-            CalDateForm.ShowDialog(this);
+            FormInputUnit unit_input_form = new FormInputUnit();
+            unit_input_form.ShowDialog(this);
             if (Ctrl_Profile.ctrl.calCancel)
             {
                 return;
@@ -909,8 +909,8 @@ namespace UI01
             {
                 if (Modbus_Poll.modbus.ReadUInt16(Ctrl_Profile.ctrl.unitTargetStationID, 0x0114, 84, ref all_page_save))
                 {
-                    ushort crc_val_msoffice = calc_crc16(all_page_save);
-                    if (crc_val_msoffice == crc_val_save)
+                    ushort crc_val_calc = calc_crc16(all_page_save);
+                    if (crc_val_calc == crc_val_save)
                     {
                         return true;
                     }

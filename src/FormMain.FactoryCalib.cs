@@ -679,7 +679,7 @@ namespace UI01
                         {
                             0x969C,
                             0x4E0D,
-                            output2_frequency_max,
+                            0x447A,
                             0x0000
                         };
 
@@ -741,7 +741,7 @@ namespace UI01
                         {
                             0x969C,
                             0x4E0D,
-                            output2_frequency_max,
+                            0x447A,
                             0x0000
                         };
 
@@ -975,20 +975,20 @@ namespace UI01
                     // The extended table is written even when the first write fails, and both
                     // writes must succeed for the OK status. Without factoryCalibDataEx only the
                     // first table is sent.
-                    bool result01_write_m = Modbus_Poll.modbus.WriteUInt16(
+                    bool table_written = Modbus_Poll.modbus.WriteUInt16(
                         Ctrl_Profile.ctrl.unitTargetStationID,
                         (int)Info_ADR.FACTORY_TBL_FLOW_DATA_1,
                         (ushort)backup_original_data.Length,
                         backup_original_data);
 
-                    bool result02_write_m = Ctrl_Profile.ctrl.factoryCalibDataEx ?
+                    bool table_ex_written = Ctrl_Profile.ctrl.factoryCalibDataEx ?
                         Modbus_Poll.modbus.WriteUInt16(
                             Ctrl_Profile.ctrl.unitTargetStationID,
                             (int)Info_ADR.FACTORY_TBL_FLOW_DATA_1_EX,
                             (ushort)backup_original_data_ex.Length,
                             backup_original_data_ex) : true;
 
-                    if (result01_write_m && result02_write_m)
+                    if (table_written && table_ex_written)
                     {
                         Ctrl_Profile.ctrl.ctrlStatus = "Write Flow Data OK";
                     }
@@ -1067,20 +1067,20 @@ namespace UI01
                             Ctrl_Profile.ctrl.calInputQuantity[1] = "";
                             Ctrl_Profile.ctrl.calInputQuantityUnit[1] = "";
 
-                            UI01.Calib.FormInput myCalInput04 = new UI01.Calib.FormInput();
-                            myCalInput04.ShowDialog();
+                            UI01.Calib.FormInput form_input = new UI01.Calib.FormInput();
+                            form_input.ShowDialog();
 
                             if (Ctrl_Profile.ctrl.calCancel == false)
                             {
                                 // The typed value is converted after the dialog closes and before
                                 // the unlock.
-                                short number02 =
+                                short max_flow =
                                     Convert.ToInt16(Ctrl_Profile.ctrl.calInputValue[0]);
 
                                 if (Ctrl_Profile.ctrl.fts_factory_unlock())
                                 {
                                     if (Modbus_Poll.modbus.WriteSingleInt16(Ctrl_Profile.ctrl.unitTargetStationID,
-                                        (int)Info_ADR.DB_MAX_FLOW_PERMIT, number02))
+                                        (int)Info_ADR.DB_MAX_FLOW_PERMIT, max_flow))
                                     {
                                         Ctrl_Profile.ctrl.ctrlStatus = "Set Max Flow Velocity OK";
                                         Modbus_Poll.modbus.modbusStatus = " ";

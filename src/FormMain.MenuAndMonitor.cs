@@ -923,7 +923,7 @@ namespace UI01
                     OutputUnitDisp2 = new string[] { "m/s", "fts", "Nm³/h", "Nm/s", "L/min", "m³/min", "°C", "°F", "OFF" };
                 }
 
-                setting_lcm_unit_Flow_knot = 5;
+                setting_lcm_unit_Flow_Last = 5;
                 setting_lcm_unit_Temp_DegCelsius = 6;
                 setting_lcm_unit_Temp_DegFahrenheit = 7;
                 setting_lcm_unit_Unit_MAXIMUM = 8;
@@ -948,7 +948,7 @@ namespace UI01
                 OutputUnitDisp = new string[] {  "m/s", "fts", "Nm³/h", "Nm/s", "L/min", "°C", "°F", "OFF" };
                 OutputUnitDisp2 = new string[] { "m/s", "fts", "Nm³/h", "Nm/s", "L/min", "°C", "°F", "OFF" };
 
-                setting_lcm_unit_Flow_knot = 4;
+                setting_lcm_unit_Flow_Last = 4;
                 setting_lcm_unit_Temp_DegCelsius = 5;
                 setting_lcm_unit_Temp_DegFahrenheit = 6;
                 setting_lcm_unit_Unit_MAXIMUM = 7;

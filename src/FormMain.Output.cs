@@ -863,8 +863,8 @@ namespace UI01
                     // read as signed.
                     if (Ctrl_Profile.ctrl.unitDecimalSpanEnable)
                     {
-                        ushort dateVal = 0;
-                        Modbus_Poll.modbus.ReadSingleUInt16(Ctrl_Profile.ctrl.unitTargetStationID, 0x008E, ref dateVal);
+                        ushort dp_span = 0;
+                        Modbus_Poll.modbus.ReadSingleUInt16(Ctrl_Profile.ctrl.unitTargetStationID, 0x008E, ref dp_span);
                         double value;
                         double minnum;
                         if (Ctrl_Profile.ctrl.unitExpansionSpanEnable)
@@ -872,8 +872,8 @@ namespace UI01
                             value = 0;
                             minnum = 0;
                             byte[] dataValLH = new byte[2];
-                            dataValLH[0] = (byte)(((ushort)dateVal >> 0) & 0xFF);
-                            dataValLH[1] = (byte)(((ushort)dateVal >> 8) & 0xFF);
+                            dataValLH[0] = (byte)(((ushort)dp_span >> 0) & 0xFF);
+                            dataValLH[1] = (byte)(((ushort)dp_span >> 8) & 0xFF);
                             // In this path the device stores the upper measure range as a high
                             // word, a low word and a hundredths byte.
                             decimal_int_to_span_ex(ref value, getRegisters[0], (short)OutputCfg[0].upperMeasureRange, (sbyte)dataValLH[1]);
@@ -884,8 +884,8 @@ namespace UI01
                             value = 0;
                             minnum = 0;
                             byte[] dataValLH = new byte[2];
-                            dataValLH[0] = (byte)(((ushort)dateVal >> 0) & 0xFF);
-                            dataValLH[1] = (byte)(((ushort)dateVal >> 8) & 0xFF);
+                            dataValLH[0] = (byte)(((ushort)dp_span >> 0) & 0xFF);
+                            dataValLH[1] = (byte)(((ushort)dp_span >> 8) & 0xFF);
                             decimal_int_to_span(ref value, OutputCfg[0].upperMeasureRange, (sbyte)dataValLH[1]);
                             decimal_int_to_span(ref minnum, OutputCfg[0].lowerMeasureRange, (sbyte)dataValLH[0]);
 

@@ -78,21 +78,21 @@ namespace UI01
             {
                 // Index 0 holds the lower span's decimal places and index 1 the upper's, matching
                 // the byte order packed below.
-                sbyte[] planet = new sbyte[2];
+                sbyte[] span_hundredths = new sbyte[2];
                 if (Ctrl_Profile.ctrl.unitExpansionSpanEnable)
                 {
-                    decimal_span_to_int_ex(numericUpDownAnalogUpper1.Value, ref buffer_span[0], ref OutputCfg[0].upperMeasureRange, ref planet[1]);
-                    decimal_span_to_int_ex(numericUpDownAnalogLower1.Value, ref buffer_span[1], ref OutputCfg[0].lowerMeasureRange, ref planet[0]);
+                    decimal_span_to_int_ex(numericUpDownAnalogUpper1.Value, ref buffer_span[0], ref OutputCfg[0].upperMeasureRange, ref span_hundredths[1]);
+                    decimal_span_to_int_ex(numericUpDownAnalogLower1.Value, ref buffer_span[1], ref OutputCfg[0].lowerMeasureRange, ref span_hundredths[0]);
                 }
                 else
                 {
-                    decimal_span_to_int(numericUpDownAnalogUpper1.Value, ref OutputCfg[0].upperMeasureRange, ref planet[1]);
-                    decimal_span_to_int(numericUpDownAnalogLower1.Value, ref OutputCfg[0].lowerMeasureRange, ref planet[0]);
+                    decimal_span_to_int(numericUpDownAnalogUpper1.Value, ref OutputCfg[0].upperMeasureRange, ref span_hundredths[1]);
+                    decimal_span_to_int(numericUpDownAnalogLower1.Value, ref OutputCfg[0].lowerMeasureRange, ref span_hundredths[0]);
                 }
                 // Packs the two decimal-place counts into one register: lower span in the low
                 // byte, upper span in the high byte. Lower 2 and upper 1 give 0x0102 (258). A
                 // negative count fills its whole byte, so -1 becomes 0xFF.
-                ushort dp_span = (byte)planet[0]; dp_span |= (ushort)((ushort)planet[1] << 8);
+                ushort dp_span = (byte)span_hundredths[0]; dp_span |= (ushort)((ushort)span_hundredths[1] << 8);
                 Modbus_Poll.modbus.WriteSingleUInt16(Ctrl_Profile.ctrl.unitTargetStationID, 142, dp_span);
             }
             else
@@ -179,18 +179,18 @@ namespace UI01
             ushort dp_span = 0;
             if (Ctrl_Profile.ctrl.unitDecimalSpanEnable)
             {
-                sbyte[] planet = new sbyte[2];
+                sbyte[] span_hundredths = new sbyte[2];
                 if (Ctrl_Profile.ctrl.unitExpansionSpanEnable)
                 {
-                    decimal_span_to_int_ex(numericUpDownAnalogUpper2.Value, ref buffer_span[0], ref OutputCfg[1].upperMeasureRange, ref planet[1]);
-                    decimal_span_to_int_ex(numericUpDownAnalogLower2.Value, ref buffer_span[1], ref OutputCfg[1].lowerMeasureRange, ref planet[0]);
+                    decimal_span_to_int_ex(numericUpDownAnalogUpper2.Value, ref buffer_span[0], ref OutputCfg[1].upperMeasureRange, ref span_hundredths[1]);
+                    decimal_span_to_int_ex(numericUpDownAnalogLower2.Value, ref buffer_span[1], ref OutputCfg[1].lowerMeasureRange, ref span_hundredths[0]);
                 }
                 else
                 {
-                    decimal_span_to_int(numericUpDownAnalogUpper2.Value, ref OutputCfg[1].upperMeasureRange, ref planet[1]);
-                    decimal_span_to_int(numericUpDownAnalogLower2.Value, ref OutputCfg[1].lowerMeasureRange, ref planet[0]);
+                    decimal_span_to_int(numericUpDownAnalogUpper2.Value, ref OutputCfg[1].upperMeasureRange, ref span_hundredths[1]);
+                    decimal_span_to_int(numericUpDownAnalogLower2.Value, ref OutputCfg[1].lowerMeasureRange, ref span_hundredths[0]);
                 }
-                dp_span = (byte)planet[0]; dp_span |= (ushort)((ushort)planet[1] << 8);
+                dp_span = (byte)span_hundredths[0]; dp_span |= (ushort)((ushort)span_hundredths[1] << 8);
             }
             else
             {

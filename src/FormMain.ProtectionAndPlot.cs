@@ -215,9 +215,9 @@ namespace UI01
                         // The temperature is sent in hundredths, so 25.5 ℃ becomes 2550.
                         // Convert.ToInt16 rounds to the nearest even value and throws
                         // OverflowException outside -32768..32767, which is about ±327.67 ℃.
-                        short temp_div = Convert.ToInt16(Ctrl_Profile.ctrl.calInputValue[0] * 100);
+                        short temp_hundredths = Convert.ToInt16(Ctrl_Profile.ctrl.calInputValue[0] * 100);
 
-                        if (Ctrl_Profile.ctrl.fts_factory_command((short)1033, temp_div))
+                        if (Ctrl_Profile.ctrl.fts_factory_command((short)1033, temp_hundredths))
                             Ctrl_Profile.ctrl.ctrlStatus = "Reset Compensation ℃ OK";
                         else
                             Ctrl_Profile.ctrl.ctrlStatus = "Reset Compensation ℃ FAIL";
@@ -509,8 +509,8 @@ namespace UI01
             {
                 // The row limit is 10, plus OriginalDataGroup2 when factoryCalibDataEx is set.
                 // With the flag off, a row is added until the last row's index reaches 10.
-                int organize_row = (10 + ((Ctrl_Profile.ctrl.factoryCalibDataEx) ? OriginalDataGroup2 : 0));
-                if (row_id >= organize_row)
+                int row_limit = (10 + ((Ctrl_Profile.ctrl.factoryCalibDataEx) ? OriginalDataGroup2 : 0));
+                if (row_id >= row_limit)
                     return;
                 int total = OriginalDataGrid.RowCount;
                 InitInformationTable(total + 1);
@@ -1010,10 +1010,10 @@ namespace UI01
             // gives "2.0000" and then "2", and 10 gives "10".
             while (str.LastIndexOfAny(charsToTrim) == (str.Length - 1))
             {
-                string eee = str.Substring(str.Length - 1);
+                string last_char = str.Substring(str.Length - 1);
                 str = str.Remove(str.Length - 1, 1);
 
-                if (str.Length <= 1 || eee == ".")
+                if (str.Length <= 1 || last_char == ".")
                     break;
             }
             return str;

@@ -432,7 +432,7 @@ namespace UI01
             Value[0] = Value[1] = 0.0f;
             ushort ID, Baud, Type;
             float pressure;
-            short customback;
+            short compensation;
 
             if (Modbus_Poll.modbus.WriteFloat(Ctrl_Profile.ctrl.unitTargetStationID, 446, 2, Value))
             {
@@ -440,13 +440,13 @@ namespace UI01
                 Baud = 0;
                 Type = 0;
                 pressure = 1013.25f;
-                customback = 11440;
+                compensation = 11440;
 
                 numericUpDownDeviceID.Value = ID;
                 comboBoxDeviceBaudRate.SelectedIndex = Baud;
                 comboBoxDeviceFrameType.SelectedIndex = Type;
 
-                if (Ctrl_Profile.ctrl.fts_write_setting(ID, Baud, Type, pressure, customback))
+                if (Ctrl_Profile.ctrl.fts_write_setting(ID, Baud, Type, pressure, compensation))
                 {
                     // A short pause before the read of register 0, whose result decides success.
                     // If it fails, polling stops and the port is closed.
@@ -546,9 +546,9 @@ namespace UI01
         {
             if (Ctrl_Profile.ctrl.unitEnableCMM)
             {
-                if (eUnit1 <= setting_lcm_unit_Flow_knot)
+                if (eUnit1 <= setting_lcm_unit_Flow_Last)
                 {
-                    if (eUnit2 <= setting_lcm_unit_Flow_knot)
+                    if (eUnit2 <= setting_lcm_unit_Flow_Last)
                     {
                         eFlow = eUnit1;
                         eTemp = setting_lcm_unit_Temp_DegCelsius;
@@ -566,7 +566,7 @@ namespace UI01
                 }
                 else if (eUnit1 <= setting_lcm_unit_Temp_DegFahrenheit)
                 {
-                    if (eUnit2 <= setting_lcm_unit_Flow_knot)
+                    if (eUnit2 <= setting_lcm_unit_Flow_Last)
                     {
                         eFlow = eUnit2;
                         eTemp = eUnit1;
@@ -590,9 +590,9 @@ namespace UI01
             }
             else
             {
-                if (eUnit1 <= setting_lcm_unit_Flow_knot)
+                if (eUnit1 <= setting_lcm_unit_Flow_Last)
                 {
-                    if (eUnit2 <= setting_lcm_unit_Flow_knot)
+                    if (eUnit2 <= setting_lcm_unit_Flow_Last)
                     {
                         eFlow = eUnit1;
                         eTemp = setting_lcm_unit_Temp_DegCelsius;
@@ -610,7 +610,7 @@ namespace UI01
                 }
                 else if (eUnit1 <= setting_lcm_unit_Temp_DegFahrenheit)
                 {
-                    if (eUnit2 <= setting_lcm_unit_Flow_knot)
+                    if (eUnit2 <= setting_lcm_unit_Flow_Last)
                     {
                         eFlow = eUnit2;
                         eTemp = eUnit1;
@@ -734,9 +734,9 @@ namespace UI01
         /// </summary>
         private bool ReadInterpolationTable()
         {
-            float[] v_fG2 = new float[20];//讀取的數值寫入DataBuffer
+            float[] table_values = new float[20];//讀取的數值寫入DataBuffer
             //Reading data from the interpolation table
-            if (Modbus_Poll.modbus.ReadFloat(Ctrl_Profile.ctrl.unitTargetStationID, 556, 20, ref v_fG2))
+            if (Modbus_Poll.modbus.ReadFloat(Ctrl_Profile.ctrl.unitTargetStationID, 556, 20, ref table_values))
             {
                 for (int n = 0; n < 10; n++)
                 {
@@ -744,37 +744,37 @@ namespace UI01
                     {
                         // NaN entries become 999, and any value that formats as 999.00 shows as a
                         // blank cell, so a real point that rounds to 999.00 is blanked too.
-                        if (float.IsNaN(v_fG2[n]))
+                        if (float.IsNaN(table_values[n]))
                         {
-                            v_fG2[n] = (ushort)999;
+                            table_values[n] = (ushort)999;
                         }
-                        if (float.IsNaN(v_fG2[n + 10]))
+                        if (float.IsNaN(table_values[n + 10]))
                         {
-                            v_fG2[n + 10] = (ushort)999;
+                            table_values[n + 10] = (ushort)999;
                         }
 
                         if (m == 0)
                         {
-                            if (ObjectToFloat(v_fG2[n]).ToString("F2") == "999.00")
+                            if (ObjectToFloat(table_values[n]).ToString("F2") == "999.00")
                             {
                                 dataGridViewInterpolation.Rows[n].Cells[m].Value = " ";
                             }
                             else
                             {
-                                dataGridViewInterpolation.Rows[n].Cells[m].Value = ObjectToFloat(v_fG2[n]).ToString("F2");
+                                dataGridViewInterpolation.Rows[n].Cells[m].Value = ObjectToFloat(table_values[n]).ToString("F2");
                             }
                         }
                         else
                         {
                             // The blank test for column 1 uses the column 0 value at index n, so
                             // both cells of a row blank together.
-                            if (ObjectToFloat(v_fG2[n]).ToString("F2") == "999.00")
+                            if (ObjectToFloat(table_values[n]).ToString("F2") == "999.00")
                             {
                                 dataGridViewInterpolation.Rows[n].Cells[m].Value = " ";
                             }
                             else
                             {
-                                dataGridViewInterpolation.Rows[n].Cells[m].Value = ObjectToFloat(v_fG2[n + 10]).ToString("F2");
+                                dataGridViewInterpolation.Rows[n].Cells[m].Value = ObjectToFloat(table_values[n + 10]).ToString("F2");
                             }
                         }
                     }

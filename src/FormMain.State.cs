@@ -47,8 +47,9 @@ namespace UI01
         private string[] OutputUnitDisp;
         private string[] OutputUnitDisp2;
         private string[] OutputUnitTemp = { "°C", "°F" };
+        // Display-line unit indices: the first and last flow unit, the temperature units and OFF.
         private const ushort setting_lcm_unit_Flow_ms = 0;
-        private ushort setting_lcm_unit_Flow_knot = 4;
+        private ushort setting_lcm_unit_Flow_Last = 4;
         private ushort setting_lcm_unit_Temp_DegCelsius = 5;
         private ushort setting_lcm_unit_Temp_DegFahrenheit = 6;
         private ushort setting_lcm_unit_Unit_MAXIMUM = 7;
@@ -65,8 +66,6 @@ namespace UI01
         private string[] OutputUnitVol_xScale = { "0.001", "0.01", "0.1", "1", "10", "100", "1000" };
         private uint[] OutputUnitVol_xScale_Int32 = { 1, 10, 100, 1000, 10000, 100000, 1000000 };
         private string[] OutputUnitVol = { "Nm³", "NL", "m³", "L" };
-        // High word of 1000.0f, the pulse output's top frequency.
-        private const ushort output2_frequency_max = 0x447A;
 
         // Monitor
         private float[] OutputValueNow = new float[4];

@@ -470,16 +470,16 @@ namespace UI01
                         const string CompID06TypeStrings = "外露式(空氣)/一根式(空氣)/兩根式(空氣)/06 一根式(空氣)/06 I 外露式(空氣)/06 T-A 一根式(空氣)/06 C 三根式(空氣)/06 T-W 一根式(水)";
                         string[] sCompID06TypeList = CompID06TypeStrings.Split('/');
 
-                        // The shift by 4 with a mask of 0xf takes four bits (4 to 7), not three. A
-                        // value of 0x0035 gives (0x35 >> 4) & 0xf = 3, the fourth list entry.
-                        int Product_ID_BIT4to6 = (Product_ID >> 4) & 0xf;
-                        if (Product_ID_BIT4to6 < sCompID06TypeList.Length)
+                        // The shift by 4 with a mask of 0xf takes bits 4 to 7. A value of 0x0035
+                        // gives (0x35 >> 4) & 0xf = 3, the fourth list entry.
+                        int Product_ID_BIT4to7 = (Product_ID >> 4) & 0xf;
+                        if (Product_ID_BIT4to7 < sCompID06TypeList.Length)
                         {
-                            labelCompIDValue.Text = sCompID06TypeList[Product_ID_BIT4to6];
+                            labelCompIDValue.Text = sCompID06TypeList[Product_ID_BIT4to7];
                         }
                         else
                         {
-                            labelCompIDValue.Text = Product_ID_BIT4to6.ToString();
+                            labelCompIDValue.Text = Product_ID_BIT4to7.ToString();
                         }
 
                         // Bit 10 of the product ID register marks calibrated current mode for
@@ -590,10 +590,10 @@ namespace UI01
                 buttonAnalogOutputCalib.Text = "Enable";
 
                 ushort[] targetReg = new ushort[1];
-                int Product_ID_BIT4to6 = 0;
+                int Product_ID_BIT4to7 = 0;
                 if (Modbus_Poll.modbus.ReadUInt16(Ctrl_Profile.ctrl.unitTargetStationID, 158, (ushort)1, ref targetReg))
                 {
-                    Product_ID_BIT4to6 = (targetReg[0] >> 4) & 0xf;
+                    Product_ID_BIT4to7 = (targetReg[0] >> 4) & 0xf;
                     // Bit 0 of register 158 means manufacturing mode is active; only one of the
                     // two mode buttons is shown at a time.
                     if ((targetReg[0] & 1) == 1)
@@ -682,7 +682,7 @@ namespace UI01
                     {
                         // Product type 7 uses the second compensation group; every other type uses
                         // the first.
-                        if (Product_ID_BIT4to6 == 7)
+                        if (Product_ID_BIT4to7 == 7)
                         {
                             groupBoxFatTempComp.Visible = groupBoxFatTempComp.Enabled = false;
 
