@@ -48,7 +48,7 @@ namespace UI01
                 if (reset_ok) {
                     // The title is set without the trailing "*". timerReboot_Tick adds the "*"
                     // once the restart countdown ends.
-                    this.Text = "renleTo-FTM94/95-UI-20211203-1.0.3  Station " + Ctrl_Profile.ctrl.unitTargetStationID.ToString();
+                    this.Text = VersionCode + "  Station " + Ctrl_Profile.ctrl.unitTargetStationID.ToString();
                     timerDisplay.Stop();
                     label_Restart_Counter.Visible = true;
                     tabControlMain.Enabled = false;
@@ -104,7 +104,7 @@ namespace UI01
                 label_Flash_Write_Protection.Visible = button_Flash_Write_Protection_User.ActiveState;
 
                 if (reset_ok) {
-                    this.Text = "renleTo-FTM94/95-UI-20211203-1.0.3  Station " + Ctrl_Profile.ctrl.unitTargetStationID.ToString();
+                    this.Text = VersionCode + "  Station " + Ctrl_Profile.ctrl.unitTargetStationID.ToString();
                     timerDisplay.Stop();
                     label_Restart_Counter.Visible = true;
                     tabControlMain.Enabled = false;
@@ -315,7 +315,7 @@ namespace UI01
                 menuStrip1.Enabled = true;
                 tabControlMain.Enabled = true;
                 timerDisplay.Start();
-                this.Text = "renleTo-FTM94/95-UI-20211203-1.0.3  Station " + Ctrl_Profile.ctrl.unitTargetStationID.ToString() +
+                this.Text = VersionCode + "  Station " + Ctrl_Profile.ctrl.unitTargetStationID.ToString() +
                             "*";
             }
 

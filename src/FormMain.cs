@@ -758,7 +758,7 @@ namespace UI01
                 }
                 if (Ctrl_Profile.ctrl.fts_factory_unlock())
                 {
-                    this.Text = "renleTo-FTM94/95-UI-20211203-1.0.3  Station " + Ctrl_Profile.ctrl.unitTargetStationID.ToString() + "*";
+                    this.Text = VersionCode + "  Station " + Ctrl_Profile.ctrl.unitTargetStationID.ToString() + "*";
                     // Without decimal span support, the span fields are whole numbers and the
                     // firmware version register patch is applied.
                     if (Ctrl_Profile.ctrl.unitDecimalSpanEnable == false)
