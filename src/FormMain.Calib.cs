@@ -121,7 +121,7 @@ namespace UI01
                 operation = 0x20;
             }
 
-            bool ok = Ctrl_Profile.ctrl.fts_factory_command((ushort)0x0B01, operation);
+            bool ok = Ctrl_Profile.ctrl.fts_factory_command(0x0B01, operation);
 
             updateStatusLabel();
             if (!ok)
@@ -156,7 +156,7 @@ namespace UI01
                 operation = 0x00;
             }
 
-            bool ok = Ctrl_Profile.ctrl.fts_factory_command((ushort)0x0B01, operation);
+            bool ok = Ctrl_Profile.ctrl.fts_factory_command(0x0B01, operation);
 
             updateStatusLabel();
             if (!ok)
@@ -189,7 +189,7 @@ namespace UI01
                 operation = 0x10;
             }
 
-            bool ok = Ctrl_Profile.ctrl.fts_factory_command((ushort)0x0B01, operation);
+            bool ok = Ctrl_Profile.ctrl.fts_factory_command(0x0B01, operation);
 
             updateStatusLabel();
             if (!ok)
@@ -344,7 +344,7 @@ namespace UI01
             else
             {
                 ushort operation = (ushort)comboBox_totalizer_factor1.SelectedIndex; //total 1 unit
-                Ctrl_Profile.ctrl.fts_factory_command((ushort)0x0B02, operation);
+                Ctrl_Profile.ctrl.fts_factory_command(0x0B02, operation);
             }
 
             textBox_total1_scaling_factor1.Visible = user_flag;
@@ -374,7 +374,7 @@ namespace UI01
                 // Totalizer 2 uses the same unit indexes with 0x40 added. For example, index 3 is
                 // sent as 0x43.
                 var operation = (ushort)(comboBox_totalizer_factor2.SelectedIndex | 0x40); // totalizer 2 unit
-                Ctrl_Profile.ctrl.fts_factory_command((ushort)0x0B02, operation);
+                Ctrl_Profile.ctrl.fts_factory_command(0x0B02, operation);
             }
 
             textBox_total1_scaling_factor2.Visible = user_flag;
@@ -446,7 +446,7 @@ namespace UI01
             Ctrl_Profile.ctrl.totalizerCurrentRateIndex += 1;
             Ctrl_Profile.ctrl.totalizerCurrentRateIndex = (ushort)(Ctrl_Profile.ctrl.totalizerCurrentRateIndex % totalizer_instant_unit_labels.Length);
             totalizer_instant_unit_factor = totalizer_instant_unit_factors[Ctrl_Profile.ctrl.totalizerCurrentRateIndex];
-            textBox_total1_volume_rate.Text = Convert.ToSingle(totalizer_instant_volume_rate * totalizer_instant_unit_factor).ToString();
+            textBox_total1_volume_rate.Text = (totalizer_instant_volume_rate * totalizer_instant_unit_factor).ToString();
             textBox_total1_volume_label.Text = totalizer_instant_unit_items[Ctrl_Profile.ctrl.totalizerCurrentRateIndex];
             textBox_total1_volume_unit.Text = totalizer_instant_unit_labels[Ctrl_Profile.ctrl.totalizerCurrentRateIndex];
         }
@@ -507,7 +507,7 @@ namespace UI01
                     buttonCh3Pulse.ForeColor = Color.Red;
                     buttonAnalogOutputCalibPoint.Visible = false;
 
-                    if (Ctrl_Profile.ctrl.fts_factory_command((ushort)0x0110, 100))
+                    if (Ctrl_Profile.ctrl.fts_factory_command(0x0110, 100))
                     {
                         Ctrl_Profile.ctrl.ctrlStatus = "Set Output 100Hz Pulse Successful";
                     }
@@ -880,7 +880,7 @@ namespace UI01
             }
             else
             {
-                short temp = (short)Calib_Pages_Invalid_Temperature;
+                short temp = Calib_Pages_Invalid_Temperature;
                 reg_val_ushort[0] = (ushort)temp;
             }
 

@@ -160,8 +160,7 @@ namespace UI01
                         // Example: month 3, day 15 gives (3 << 8) + 15 = 0x030F.
                         DateTime time = DateTime.Now;
                         ushort YR = (ushort)time.Year;
-                        ushort MD = (ushort)((ushort)(time.Month << 8) +
-                            (ushort)time.Day);
+                        ushort MD = (ushort)((time.Month << 8) + time.Day);
                         ushort[] PackData = new ushort[] { YR, MD };
                         // The result of this write does not change the status shown.
                         Modbus_Poll.modbus.WriteUInt16(Ctrl_Profile.ctrl.unitTargetStationID,
@@ -397,9 +396,7 @@ namespace UI01
                 else if (Modbus_Poll.modbus.WriteSingleUInt16(Ctrl_Profile.ctrl.unitTargetStationID,
                     (int)Info_ADR.PROTO_MNF_MODE, 0))
                 {
-                    bool result = false;
-
-                    result = Ctrl_Profile.ctrl.fts_factory_command(
+                    bool result = Ctrl_Profile.ctrl.fts_factory_command(
                         (int)Info_ADR.MMI_MODE,
                         (int)MMI_MODE.MODBUS_RESET);
 
@@ -497,9 +494,7 @@ namespace UI01
                 if (Modbus_Poll.modbus.WriteSingleUInt16(Ctrl_Profile.ctrl.unitTargetStationID,
                     (int)Info_ADR.PROTO_MNF_MODE, 1))
                 {
-                    bool result = false;
-
-                    result = Ctrl_Profile.ctrl.fts_factory_command(
+                    bool result = Ctrl_Profile.ctrl.fts_factory_command(
                         (int)Info_ADR.MMI_MODE,
                         (int)MMI_MODE.MODBUS_RESET);
 
@@ -555,7 +550,7 @@ namespace UI01
             ushort[] refData = new ushort[2];
             time = DateTime.Now;
             refData[0] = (ushort)time.Year;
-            refData[1] = (ushort)((ushort)(time.Month << 8) + (ushort)time.Day);
+            refData[1] = (ushort)((time.Month << 8) + time.Day);
 
             if (Modbus_Poll.modbus.WriteUInt16(Ctrl_Profile.ctrl.unitTargetStationID,
                 (int)Info_ADR.MACHINE_REF_DATE,
@@ -867,9 +862,8 @@ namespace UI01
                                         // reach the catch, because the (ushort) cast does not
                                         // throw when the result is out of range.
                                         backup_original_data[i] =
-                                            Convert.ToUInt16(
                                             (ushort)((Convert.ToSingle(OriginalDataGrid.Rows[k].Cells[j].Value)
-                                            * 10000.0f + 5.0f) / 10.0f));
+                                            * 10000.0f + 5.0f) / 10.0f);
                                         // A column-0 value that scales to 0 marks the row as
                                         // unused. Both cells are blanked, and the second pass then
                                         // writes 0 for its column 1.
@@ -892,9 +886,8 @@ namespace UI01
                                         // Example: 12.34 gives (12340+5)/10 = 1234.5, which is
                                         // truncated to 1234.
                                         backup_original_data[i] =
-                                            Convert.ToUInt16(
                                             (ushort)((Convert.ToSingle(OriginalDataGrid.Rows[k].Cells[j].Value)
-                                            * 1000.0f + 5.0f) / 10.0f));
+                                            * 1000.0f + 5.0f) / 10.0f);
                                     }
                                 }
                                 i++;
@@ -931,9 +924,8 @@ namespace UI01
                                         else
                                         {
                                             backup_original_data_ex[i] =
-                                                Convert.ToUInt16(
                                                 (ushort)((Convert.ToSingle(OriginalDataGrid.Rows[m].Cells[j].Value)
-                                                * 10000.0f + 5.0f) / 10.0f));
+                                                * 10000.0f + 5.0f) / 10.0f);
 
                                             if (backup_original_data_ex[i] == 0)
                                             {
@@ -952,9 +944,8 @@ namespace UI01
                                         else
                                         {
                                             backup_original_data_ex[i] =
-                                                Convert.ToUInt16(
                                                 (ushort)((Convert.ToSingle(OriginalDataGrid.Rows[m].Cells[j].Value)
-                                                * 1000.0f + 5.0f) / 10.0f));
+                                                * 1000.0f + 5.0f) / 10.0f);
                                         }
                                     }
 
@@ -1039,10 +1030,8 @@ namespace UI01
                         {
                             // The limit is reset by writing 0. If unlock fails, no status is set
                             // and the previous text stays.
-                            short number01 = 0;
-
                             if (Modbus_Poll.modbus.WriteSingleInt16(Ctrl_Profile.ctrl.unitTargetStationID,
-                                (int)Info_ADR.DB_MAX_FLOW_PERMIT, number01))
+                                (int)Info_ADR.DB_MAX_FLOW_PERMIT, 0))
                             {
                                 Ctrl_Profile.ctrl.ctrlStatus = "Reset Max Flow Velocity OK";
                                 Modbus_Poll.modbus.modbusStatus = " ";

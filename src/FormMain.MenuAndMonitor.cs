@@ -261,7 +261,7 @@ namespace UI01
                     if( Ctrl_Profile.ctrl.factoryModeEnabled){
                         // The flag is set when the factory page was the selected page, before the
                         // tabs are reordered.
-                        mainTabControl_busy_flag = (curr_sel == mainTabControl_index_Factory)?true:false;
+                        mainTabControl_busy_flag = curr_sel == mainTabControl_index_Factory;
                         //remove factory before adding totalizer
                         tabControlMain.Controls.Add(tabPageTotalizer);
                         // The factory page is removed and re-added so it ends up after the
@@ -287,7 +287,7 @@ namespace UI01
                 if (Ctrl_Profile.ctrl.unitEnableTotalizer) {
                     _delay_init= true;
                     // The flag is set when the totalizer page being removed was the one on view.
-                    mainTabControl_busy_flag = (curr_sel == mainTabControl_index_Totalizer )? true : false;
+                    mainTabControl_busy_flag = curr_sel == mainTabControl_index_Totalizer;
                     Ctrl_Profile.ctrl.unitEnableTotalizer = false;
                     tabControlMain.Controls.Remove(tabPageTotalizer);
                     mainTabControl_index_Factory=5;
@@ -516,14 +516,14 @@ namespace UI01
                 for (int i = 0; i < 4; i++) {
                     //Original Version
                     if( Modbus_Poll.modbus.reorderFloat) {                       //FTM94/95
-                        u32 = (UInt32)(buf[2 * i]);
+                        u32 = buf[2 * i];
                         u32 <<= 16;
-                        u32 += (UInt32)(buf[2 * i + 1]);
+                        u32 += buf[2 * i + 1];
 
                     }else{                                                       //FTM82/84/90
-                        u32 = (UInt32)(buf[2 * i + 1]);
+                        u32 = buf[2 * i + 1];
                         u32 <<= 16;
-                        u32 += (UInt32)(buf[2 * i]) ;
+                        u32 += buf[2 * i];
 
                     }
                     // The bit pattern is reinterpreted as a float, not converted numerically.
@@ -737,7 +737,7 @@ namespace UI01
                     // Register 1044 (decimal) is read as a single float and shown as board
                     // temperature. When the read fails, the label keeps its last text.
                     if ( Modbus_Poll.modbus.ReadSingleFloat ( Ctrl_Profile.ctrl.unitTargetStationID, 
-                                                              (UInt16)(1044) , ref fttemp)  ) {
+                                                              1044 , ref fttemp)  ) {
                         if( !float.IsNaN( fttemp )) {
                             label_fat_air_temp.Text = fttemp.ToString("F2"); }
                         else { label_fat_air_temp.Text = "---";  }
@@ -762,7 +762,7 @@ namespace UI01
                                                         0x0474  , 2, ref data_velocity_flow)){
                         totalizer_instant_volume_rate = data_velocity_flow[1];
                         textBox_total1_velocity_rate.Text = data_velocity_flow[0].ToString();
-                        textBox_total1_volume_rate.Text = (Convert.ToSingle( totalizer_instant_volume_rate*totalizer_instant_unit_factor).ToString());
+                        textBox_total1_volume_rate.Text = (totalizer_instant_volume_rate*totalizer_instant_unit_factor).ToString();
                     }
                     int[] dlong = new int[2];
                     // Two 32-bit integers from 0x0480 hold the two accumulated totals.

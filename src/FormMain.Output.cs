@@ -188,7 +188,7 @@ namespace UI01
                             // Records whether a selection existed before the list is cleared and
                             // refilled. Only in that case is a unit worked out from the device;
                             // otherwise unit keeps what the caller passed in.
-                            bool item_load_again = (control.SelectedIndex != -1) ? true : false;
+                            bool item_load_again = control.SelectedIndex != -1;
                             control.Visible = true;
                             control.Items.Clear();
                             for (int idx = 0; idx < output_velocity_units.Length; idx++)
@@ -221,7 +221,7 @@ namespace UI01
                         }
                         else
                         {
-                            bool item_load_again = (control.SelectedIndex != -1) ? true : false;
+                            bool item_load_again = control.SelectedIndex != -1;
                             control.Visible = true;
                             control.Items.Clear();
                             for (int idx = 0; idx < output_volume_units.Length; idx++)
@@ -251,7 +251,7 @@ namespace UI01
                         }
                         else
                         {
-                            bool item_load_again = (control.SelectedIndex != -1) ? true : false;
+                            bool item_load_again = control.SelectedIndex != -1;
                             control.Visible = true;
                             control.Items.Clear();
                             for (int idx = 0; idx < output_temperature_units.Length; idx++)
@@ -288,7 +288,7 @@ namespace UI01
                         unit = 0;
                     }
                 }
-                catch (System.Exception excep)
+                catch (System.Exception)
                 {
                     control.Visible = true;
                     control.Items.Clear();
@@ -318,7 +318,7 @@ namespace UI01
                         }
                         else
                         {
-                            bool item_load_again = (control.SelectedIndex != -1) ? true : false;
+                            bool item_load_again = control.SelectedIndex != -1;
                             control.Visible = true;
                             control.Items.Clear();
                             for (int idx = 0; idx < output_velocity_units.Length; idx++)
@@ -349,7 +349,7 @@ namespace UI01
                         }
                         else
                         {
-                            bool item_load_again = (control.SelectedIndex != -1) ? true : false;
+                            bool item_load_again = control.SelectedIndex != -1;
                             control.Visible = true;
                             control.Items.Clear();
                             for (int idx = 0; idx < output_volume_units.Length; idx++)
@@ -375,7 +375,7 @@ namespace UI01
                         }
                         else
                         {
-                            bool item_load_again = (control.SelectedIndex != -1) ? true : false;
+                            bool item_load_again = control.SelectedIndex != -1;
                             control.Visible = true;
                             control.Items.Clear();
                             for (int idx = 0; idx < output_temperature_units.Length; idx++)
@@ -409,7 +409,7 @@ namespace UI01
                         unit = 0;
                     }
                 }
-                catch (System.Exception excep)
+                catch (System.Exception)
                 {
                     control.Visible = true;
                     control.Items.Clear();
@@ -481,7 +481,7 @@ namespace UI01
                     }
 
                 }
-                catch (System.Exception excep)
+                catch (System.Exception)
                 {
                     quantity = 0;
                     unit = 0;
@@ -538,7 +538,7 @@ namespace UI01
                     }
 
                 }
-                catch (System.Exception excep)
+                catch (System.Exception)
                 {
                     quantity = 0;
                     unit = 0;
@@ -591,7 +591,7 @@ namespace UI01
                         index = 0;
                     }
                 }
-                catch (System.Exception excep)
+                catch (System.Exception)
                 {
                     group = 0;
                     index = 0;
@@ -640,7 +640,7 @@ namespace UI01
                         index = 0;
                     }
                 }
-                catch (System.Exception excep)
+                catch (System.Exception)
                 {
                     group = 0;
                     index = 0;
@@ -803,25 +803,25 @@ namespace UI01
                 // With expansion span the limits are widened to about ±65535.9. Otherwise the
                 // analog limits fit a 16-bit short, and the switch limits fit a short in tenths
                 // (±3276.7).
-                AnalogUpper.Maximum = (decimal)65535.9;
-                AnalogLower.Maximum = (decimal)65535.9;
-                SwitchUpper.Maximum = (decimal)65535.9;
-                SwitchLower.Maximum = (decimal)65535.9;
-                AnalogUpper.Minimum = (decimal)(-65535.9);
-                AnalogLower.Minimum = (decimal)(-65535.9);
-                SwitchUpper.Minimum = (decimal)(-65535.9);
-                SwitchLower.Minimum = (decimal)(-65535.9);
+                AnalogUpper.Maximum = 65535.9m;
+                AnalogLower.Maximum = 65535.9m;
+                SwitchUpper.Maximum = 65535.9m;
+                SwitchLower.Maximum = 65535.9m;
+                AnalogUpper.Minimum = -65535.9m;
+                AnalogLower.Minimum = -65535.9m;
+                SwitchUpper.Minimum = -65535.9m;
+                SwitchLower.Minimum = -65535.9m;
             }
             else
             {
-                AnalogUpper.Maximum = (decimal)32767;
-                AnalogLower.Maximum = (decimal)32767;
-                SwitchUpper.Maximum = (decimal)3276.7;
-                SwitchLower.Maximum = (decimal)3276.7;
-                AnalogUpper.Minimum = (decimal)(-32768);
-                AnalogLower.Minimum = (decimal)(-32768);
-                SwitchUpper.Minimum = (decimal)(-3276.8);
-                SwitchLower.Minimum = (decimal)(-3276.8);
+                AnalogUpper.Maximum = 32767;
+                AnalogLower.Maximum = 32767;
+                SwitchUpper.Maximum = 3276.7m;
+                SwitchLower.Maximum = 3276.7m;
+                AnalogUpper.Minimum = -32768;
+                AnalogLower.Minimum = -32768;
+                SwitchUpper.Minimum = -3276.8m;
+                SwitchLower.Minimum = -3276.8m;
             }
         }
 
@@ -829,10 +829,10 @@ namespace UI01
         {
             output_span_limits(numericUpDownAnalogUpper1, numericUpDownAnalogLower1, numericUpDownSwitchUpper1, numericUpDownSwitchLower1);
 
-            numericUpDownLevelUpper1.Maximum = (decimal)20;
-            numericUpDownLevelUpper1.Minimum = (decimal)0;
-            numericUpDownLevelLower1.Maximum = (decimal)20;
-            numericUpDownLevelLower1.Minimum = (decimal)0;
+            numericUpDownLevelUpper1.Maximum = 20;
+            numericUpDownLevelUpper1.Minimum = 0;
+            numericUpDownLevelLower1.Maximum = 20;
+            numericUpDownLevelLower1.Minimum = 0;
 
             // The number passed here selects this output's configuration block; output 2 uses 106.
             if (Ctrl_Profile.ctrl.fts_read_output_config(82, ref OutputCfg[0]) == true)
@@ -872,20 +872,20 @@ namespace UI01
                             value = 0;
                             minnum = 0;
                             byte[] dataValLH = new byte[2];
-                            dataValLH[0] = (byte)(((ushort)dp_span >> 0) & 0xFF);
-                            dataValLH[1] = (byte)(((ushort)dp_span >> 8) & 0xFF);
+                            dataValLH[0] = (byte)((dp_span >> 0) & 0xFF);
+                            dataValLH[1] = (byte)((dp_span >> 8) & 0xFF);
                             // In this path the device stores the upper measure range as a high
                             // word, a low word and a hundredths byte.
-                            decimal_int_to_span_ex(ref value, getRegisters[0], (short)OutputCfg[0].upperMeasureRange, (sbyte)dataValLH[1]);
-                            decimal_int_to_span_ex(ref minnum, getRegisters[1], (short)OutputCfg[0].lowerMeasureRange, (sbyte)dataValLH[0]);
+                            decimal_int_to_span_ex(ref value, getRegisters[0], OutputCfg[0].upperMeasureRange, (sbyte)dataValLH[1]);
+                            decimal_int_to_span_ex(ref minnum, getRegisters[1], OutputCfg[0].lowerMeasureRange, (sbyte)dataValLH[0]);
                         }
                         else
                         {
                             value = 0;
                             minnum = 0;
                             byte[] dataValLH = new byte[2];
-                            dataValLH[0] = (byte)(((ushort)dp_span >> 0) & 0xFF);
-                            dataValLH[1] = (byte)(((ushort)dp_span >> 8) & 0xFF);
+                            dataValLH[0] = (byte)((dp_span >> 0) & 0xFF);
+                            dataValLH[1] = (byte)((dp_span >> 8) & 0xFF);
                             decimal_int_to_span(ref value, OutputCfg[0].upperMeasureRange, (sbyte)dataValLH[1]);
                             decimal_int_to_span(ref minnum, OutputCfg[0].lowerMeasureRange, (sbyte)dataValLH[0]);
 
@@ -895,8 +895,8 @@ namespace UI01
                     }
                     else
                     {
-                        numericUpDownAnalogUpper1.Value = (decimal)(OutputCfg[0].upperMeasureRange);
-                        numericUpDownAnalogLower1.Value = (decimal)(OutputCfg[0].lowerMeasureRange);
+                        numericUpDownAnalogUpper1.Value = OutputCfg[0].upperMeasureRange;
+                        numericUpDownAnalogLower1.Value = OutputCfg[0].lowerMeasureRange;
                     }
 
                     double value1;
@@ -930,17 +930,17 @@ namespace UI01
                     {
                         if (Ctrl_Profile.ctrl.fts_read_dipswitch1_status() == 0)
                         {
-                            numericUpDownLevelUpper1.Maximum = (decimal)20;
-                            numericUpDownLevelUpper1.Minimum = (decimal)4;
-                            numericUpDownLevelLower1.Maximum = (decimal)20;
-                            numericUpDownLevelLower1.Minimum = (decimal)4;
+                            numericUpDownLevelUpper1.Maximum = 20;
+                            numericUpDownLevelUpper1.Minimum = 4;
+                            numericUpDownLevelLower1.Maximum = 20;
+                            numericUpDownLevelLower1.Minimum = 4;
                         }
                         else
                         {
-                            numericUpDownLevelUpper1.Maximum = (decimal)10;
-                            numericUpDownLevelUpper1.Minimum = (decimal)0;
-                            numericUpDownLevelLower1.Maximum = (decimal)10;
-                            numericUpDownLevelLower1.Minimum = (decimal)0;
+                            numericUpDownLevelUpper1.Maximum = 10;
+                            numericUpDownLevelUpper1.Minimum = 0;
+                            numericUpDownLevelLower1.Maximum = 10;
+                            numericUpDownLevelLower1.Minimum = 0;
                         }
                     }
                     else
@@ -955,10 +955,10 @@ namespace UI01
                             volt_min = current_ranges_min[comboBoxAnalogRange1.SelectedIndex];
                             volt_max = current_ranges_max[comboBoxAnalogRange1.SelectedIndex];
                         }
-                        numericUpDownLevelUpper1.Maximum = (decimal)volt_max;
-                        numericUpDownLevelUpper1.Minimum = (decimal)volt_min;
-                        numericUpDownLevelLower1.Maximum = (decimal)volt_max;
-                        numericUpDownLevelLower1.Minimum = (decimal)volt_min;
+                        numericUpDownLevelUpper1.Maximum = volt_max;
+                        numericUpDownLevelUpper1.Minimum = volt_min;
+                        numericUpDownLevelLower1.Maximum = volt_max;
+                        numericUpDownLevelLower1.Minimum = volt_min;
                     }
 
                     checkBoxAlarmEnable1.Checked = (OutputCfg[0].alarmMode == 0) ? false : true;
@@ -988,7 +988,7 @@ namespace UI01
                     // worked out from the raw value.
                     OutputCfg[0].phyQuantity = (short)(OutputCfg[0].phyQuantity % 5);
                 }
-                catch (System.Exception excep)
+                catch (System.Exception)
                 {
                     Ctrl_Profile.ctrl.ctrlStatus = "OUT1 Config Invalid";
                 }
@@ -1013,10 +1013,10 @@ namespace UI01
 
         private void output2_read_config()
         {
-            numericUpDownLevelUpper2.Maximum = (decimal)20;
-            numericUpDownLevelUpper2.Minimum = (decimal)0;
-            numericUpDownLevelLower2.Maximum = (decimal)20;
-            numericUpDownLevelLower2.Minimum = (decimal)0;
+            numericUpDownLevelUpper2.Maximum = 20;
+            numericUpDownLevelUpper2.Minimum = 0;
+            numericUpDownLevelLower2.Maximum = 20;
+            numericUpDownLevelLower2.Minimum = 0;
 
             if (Ctrl_Profile.ctrl.fts_read_output_config(106, ref OutputCfg[1]) == true)
             {
@@ -1169,7 +1169,7 @@ namespace UI01
                     return true;
                 }
             }
-            catch (System.Exception excep)
+            catch (System.Exception)
             {
                 return false;
             }
@@ -1211,8 +1211,7 @@ namespace UI01
         private void decimal_int_to_span(ref double value, short a, sbyte b)
         {
             // This is the inverse of decimal_span_to_int. Example: a = 12 and b = 34 give 12.34.
-            double temp = a + (b / 100.0);
-            value = temp;
+            value = a + (b / 100.0);
         }
 
         private void decimal_int_to_span_ex(ref double value, ushort hi, short lo)
@@ -1228,8 +1227,7 @@ namespace UI01
             // Same split as the tenths form, but here the low half holds the whole part and b adds
             // hundredths. Example: hi 1, a 0, b 25 gives 65536.25.
             int temp = (hi << 16) | (ushort)a;
-            double temp1 = temp + (b / 100.0);
-            value = temp1;
+            value = temp + (b / 100.0);
         }
         #endregion
     }

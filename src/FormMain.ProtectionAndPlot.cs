@@ -217,7 +217,7 @@ namespace UI01
                         // OverflowException outside -32768..32767, which is about ±327.67 ℃.
                         short temp_hundredths = Convert.ToInt16(Ctrl_Profile.ctrl.calInputValue[0] * 100);
 
-                        if (Ctrl_Profile.ctrl.fts_factory_command((short)1033, temp_hundredths))
+                        if (Ctrl_Profile.ctrl.fts_factory_command(1033, temp_hundredths))
                             Ctrl_Profile.ctrl.ctrlStatus = "Reset Compensation ℃ OK";
                         else
                             Ctrl_Profile.ctrl.ctrlStatus = "Reset Compensation ℃ FAIL";
@@ -583,7 +583,7 @@ namespace UI01
             // Setting Value back to the default raises ValueChanged again, so this handler
             // re-enters once with the default before the zoom is reapplied.
             if (Zoom_Min_Value_Temp > Zoom_Max_Value_Temp)
-                numericUpDown_Max_Scale.Value = (decimal)Zoom_Max_Value_default; ;
+                numericUpDown_Max_Scale.Value = (decimal)Zoom_Max_Value_default;
 
             trackBar_YZoom_ValueChanged(null, null);
         }
@@ -596,7 +596,7 @@ namespace UI01
             // assignment re-enters this handler.
             if (Zoom_Max_Value_Temp <= Zoom_Min_Value_Temp)
             {
-                numericUpDown_Min_Scale.Value = (decimal)Zoom_Min_Value_default;;
+                numericUpDown_Min_Scale.Value = (decimal)Zoom_Min_Value_default;
                 MessageBox.Show(this, "Axis Y Maximum Can Not Less Then Minimum", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 

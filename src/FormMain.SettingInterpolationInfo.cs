@@ -527,8 +527,7 @@ namespace UI01
         /// </summary>
         private float temperature_c2f(float value)
         {
-            float fReturn = (float)(value * 1.8 + 32.0);
-            return fReturn;
+            return (float)(value * 1.8 + 32.0);
         }
 
 
@@ -537,8 +536,7 @@ namespace UI01
         /// </summary>
         private float temperature_f2c(float value)
         {
-            float fReturn = (float)((value - 32.0f) / 1.8);
-            return fReturn;
+            return (float)((value - 32.0f) / 1.8);
         }
 
 
@@ -746,11 +744,11 @@ namespace UI01
                         // blank cell, so a real point that rounds to 999.00 is blanked too.
                         if (float.IsNaN(table_values[n]))
                         {
-                            table_values[n] = (ushort)999;
+                            table_values[n] = 999;
                         }
                         if (float.IsNaN(table_values[n + 10]))
                         {
-                            table_values[n + 10] = (ushort)999;
+                            table_values[n + 10] = 999;
                         }
 
                         if (m == 0)
@@ -869,7 +867,7 @@ namespace UI01
                     // Sent as hundredths in one 16-bit word, so 12.5 becomes 1250. The value is
                     // rounded to the nearest hundredth, and values outside 0 to 655.35 do not fit.
                     // An empty box sends nothing, but the table is still reread.
-                    ushort InterpolationStdValue = Convert.ToUInt16((ushort)Math.Round(Convert.ToSingle(textBoxFLstd.Text) * 100));
+                    ushort InterpolationStdValue = (ushort)Math.Round(Convert.ToSingle(textBoxFLstd.Text) * 100);
                     if (Ctrl_Profile.ctrl.fts_factory_command_noResponse(0x0902, InterpolationStdValue))
                     {
                         Ctrl_Profile.ctrl.ctrlStatus = "Write Interpolation Success";

@@ -536,9 +536,9 @@ namespace UI01
                     Modbus_Poll.modbus.ReadUInt16(Ctrl_Profile.ctrl.unitTargetStationID, 1140, (ushort)targetEnum.Length, ref targetEnum);
                     // Bit 0 enables totalizer 1 and bit 1 enables totalizer 2. The master button
                     // is on if either bit is set.
-                    button_total1_enable.ActiveState = ((targetEnum[0] & 1) != 0) ? true : false;
-                    button_total2_enable.ActiveState = ((targetEnum[0] & 2) != 0) ? true : false;
-                    button_totalizer_enable.ActiveState = ((targetEnum[0] & 3) != 0) ? true : false;
+                    button_total1_enable.ActiveState = (targetEnum[0] & 1) != 0;
+                    button_total2_enable.ActiveState = (targetEnum[0] & 2) != 0;
+                    button_totalizer_enable.ActiveState = (targetEnum[0] & 3) != 0;
                     // After the shift by 2, bits 2-5 hold factor 1 and bits 6-9 hold factor 2.
                     // Each is clamped to 8, the highest index used here. For example, 0x0145 gives
                     // enables = 1, factor1 = 1 and factor2 = 5.
@@ -551,7 +551,7 @@ namespace UI01
                     }
                     // Each flag records whether the factor differs from what the combo showed, and
                     // is set before the combo is overwritten.
-                    mainTabControl_unit1_flag = (comboBox_totalizer_factor1.SelectedIndex != val_fact) ? true : false;
+                    mainTabControl_unit1_flag = comboBox_totalizer_factor1.SelectedIndex != val_fact;
                     comboBox_totalizer_factor1.SelectedIndex = val_fact;
 
                     targetEnum[0] = (ushort)(targetEnum[0] >> 4);
@@ -560,7 +560,7 @@ namespace UI01
                     {
                         val_fact = 8;
                     }
-                    mainTabControl_unit2_flag = (comboBox_totalizer_factor2.SelectedIndex != val_fact) ? true : false;
+                    mainTabControl_unit2_flag = comboBox_totalizer_factor2.SelectedIndex != val_fact;
                     comboBox_totalizer_factor2.SelectedIndex = val_fact;
                     float[] targetCSFactor = new float[2];
                     // Scaling factors and the integer accumulation values are read without
@@ -665,7 +665,7 @@ namespace UI01
                     {
                         // Bit 13 of register 160 is the flash write-protection state. When it is
                         // set, the factory write controls are disabled.
-                        button_Flash_Write_Protection.ActiveState = ((targetReg[0] & 8192) != 0) ? true : false;
+                        button_Flash_Write_Protection.ActiveState = (targetReg[0] & 8192) != 0;
                     }
                     else
                     {
@@ -825,7 +825,7 @@ namespace UI01
                     ushort[] Reg = new ushort[1];
                     if (Modbus_Poll.modbus.ReadUInt16(Ctrl_Profile.ctrl.unitTargetStationID, 160, (ushort)(Reg.Length), ref Reg))
                     {
-                        button_Flash_Write_Protection.ActiveState = ((Reg[0] & 8192) != 0) ? true : false;
+                        button_Flash_Write_Protection.ActiveState = (Reg[0] & 8192) != 0;
                         if (button_Flash_Write_Protection.ActiveState)
                         {
                             label_Flash_Write_Protection.Visible = true;
