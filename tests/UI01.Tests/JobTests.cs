@@ -11,7 +11,7 @@ using Xunit;
 
 namespace UI01.Tests
 {
-    /// <summary>One test a job (PLAN.md J1-J14), each through the program's own controls against
+    /// <summary>One test a job of the program, each through its own controls against
     /// the meter stand-in. Registers a test changes are put back at its end.</summary>
     public class JobTests
     {
@@ -45,7 +45,7 @@ namespace UI01.Tests
         }
 
         [Fact]
-        public void J01_Start_ShowsFiveTabsTitleAndReady()
+        public void Start_ShowsFiveTabsTitleAndReady()
         {
             using (Ui ui = new Ui())
             {
@@ -57,7 +57,7 @@ namespace UI01.Tests
         }
 
         [Fact]
-        public void J02_Connect_ReadsStationOutputsTotalizerAndCloses()
+        public void Connect_ReadsStationOutputsTotalizerAndCloses()
         {
             using (Ui ui = new Ui())
             {
@@ -74,7 +74,7 @@ namespace UI01.Tests
         }
 
         [Fact]
-        public void J03_Monitor_PlotsValuesWritesUnitAndStopsOnLostLink()
+        public void Monitor_PlotsValuesWritesUnitAndStopsOnLostLink()
         {
             using (Ui ui = new Ui())
             {
@@ -102,7 +102,7 @@ namespace UI01.Tests
         }
 
         [Fact]
-        public void J04_Log_WritesAveragedRows_Export_Clear()
+        public void Log_WritesAveragedRows_Export_Clear()
         {
             using (Ui ui = new Ui())
             {
@@ -140,7 +140,7 @@ namespace UI01.Tests
         }
 
         [Fact]
-        public void J05_Output_AppliesOut1AndOut2AndShowsThemAgain()
+        public void Output_AppliesOut1AndOut2AndShowsThemAgain()
         {
             using (Ui ui = new Ui())
             {
@@ -187,7 +187,7 @@ namespace UI01.Tests
         }
 
         [Fact]
-        public void J06_Setting_AppliesProcessDisplayProtocolAndHeldOffsetReset()
+        public void Setting_AppliesProcessDisplayProtocolAndHeldOffsetReset()
         {
             using (Ui ui = new Ui())
             {
@@ -238,7 +238,7 @@ namespace UI01.Tests
         }
 
         [Fact]
-        public void J07_Interpolation_ReadsTableWritesDeletesAndClears()
+        public void Interpolation_ReadsTableWritesDeletesAndClears()
         {
             using (Ui ui = new Ui())
             {
@@ -262,7 +262,7 @@ namespace UI01.Tests
         }
 
         [Fact]
-        public void J08_Information_ShowsMeterAndAppendsRowsToWorkbook()
+        public void Information_ShowsMeterAndAppendsRowsToWorkbook()
         {
             using (Ui ui = new Ui())
             {
@@ -293,7 +293,7 @@ namespace UI01.Tests
         }
 
         [Fact]
-        public void J09_Totalizer_SwitchesResetsAndSetsUserUnit()
+        public void Totalizer_SwitchesResetsAndSetsUserUnit()
         {
             using (Ui ui = new Ui())
             {
@@ -332,7 +332,7 @@ namespace UI01.Tests
         }
 
         [Fact]
-        public void J10_About_FactoryModeAddsTabAndMenuOnce_SetDacStoresPoints()
+        public void About_FactoryModeAddsTabAndMenuOnce_SetDacStoresPoints()
         {
             using (Ui ui = new Ui())
             {
@@ -356,7 +356,7 @@ namespace UI01.Tests
         }
 
         [Fact]
-        public void J11_FactoryDac_EntersStoresPointsPulseAndLeaves()
+        public void FactoryDac_EntersStoresPointsPulseAndLeaves()
         {
             using (Ui ui = new Ui())
             {
@@ -388,7 +388,7 @@ namespace UI01.Tests
         }
 
         [Fact]
-        public void J12_FactoryCalibData_MnfModeBackupBoardTemperatureFlowTable()
+        public void FactoryCalibData_MnfModeBackupBoardTemperatureFlowTable()
         {
             using (Ui ui = new Ui())
             {
@@ -433,7 +433,7 @@ namespace UI01.Tests
         }
 
         [Fact]
-        public void J13_FactoryProtectionAndCompensation()
+        public void FactoryProtectionAndCompensation()
         {
             using (Ui ui = new Ui())
             {
@@ -485,7 +485,7 @@ namespace UI01.Tests
         }
 
         [Fact]
-        public void J14_Exit_ClosesLogAndPort()
+        public void Exit_ClosesLogAndPort()
         {
             using (Ui ui = new Ui())
             {
