@@ -1025,7 +1025,7 @@ namespace UI01
                         }
 
                         break;
-                    case 1: // Reste Max Flow Velocity
+                    case 1: // Reset Max Flow Velocity
                         if (Ctrl_Profile.ctrl.fts_factory_unlock())
                         {
                             // The limit is reset by writing 0. If unlock fails, no status is set

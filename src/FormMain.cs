@@ -494,13 +494,13 @@ namespace UI01
                         labelCompIDValue.Text = "N/A";
                     }
 
-                    ushort firmvar_Device = 0;
-                    if (Modbus_Poll.modbus.ReadSingleUInt16(Ctrl_Profile.ctrl.unitTargetStationID, 454, ref firmvar_Device))
+                    ushort firmware_Device = 0;
+                    if (Modbus_Poll.modbus.ReadSingleUInt16(Ctrl_Profile.ctrl.unitTargetStationID, 454, ref firmware_Device))
                     {
                         // The low byte is shown as the firmware value and the high byte as the
                         // hardware value, both in hex. For example, 0x0312 shows as "12, 3".
-                        byte FW_Version = (byte)(firmvar_Device & 0xff);
-                        byte HW_Version = (byte)(firmvar_Device >> 8);
+                        byte FW_Version = (byte)(firmware_Device & 0xff);
+                        byte HW_Version = (byte)(firmware_Device >> 8);
                         labelVersionHwAsm.Text = FW_Version.ToString("X")+", "+ HW_Version.ToString("X");
                     }
                     else
